@@ -1,0 +1,12 @@
+using System;
+
+namespace Ejemplo
+{
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+        }
+    }
+}
