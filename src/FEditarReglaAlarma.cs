@@ -71,7 +71,7 @@ namespace Modulo_Telefonia
             // unchanged name is rejected as a duplicate.
             if (ListaNombresReglas.Contains(_GCConfig["Nombre"].Valor.ToString().ToUpper()))
             {
-                _GCConfig["Nombre"].Error = Modulo_Telefonia.Properties.Resources.YaExisteUnaReglaConEseNombre;
+                _GCConfig["Nombre"].Error = Properties.Resources.YaExisteUnaReglaConEseNombre;
                 return false;
             }
 
@@ -79,7 +79,7 @@ namespace Modulo_Telefonia
             // rejected before the action-specific checks run.
             if ((_ObjetoAcciones.Objeto as ConfiguracionAccionesAlarma).AccionesAlarma.Count == 0)
             {
-                PGMessageBox.Avisar(Modulo_Telefonia.Properties.Resources.ApartadoSistemaAlarmas_ErrorReglaSinAcciones, Modulo_Telefonia.Properties.Resources.ApartadoSistemaAlarmas_GestionReglas);
+                PGMessageBox.Avisar(Properties.Resources.ApartadoSistemaAlarmas_ErrorReglaSinAcciones, Properties.Resources.ApartadoSistemaAlarmas_GestionReglas);
                 return false;
             }
 
@@ -89,7 +89,7 @@ namespace Modulo_Telefonia
                 // The calendar is not checked here, so it may still be set.
                 if (_GCConfig["IDZona"].Valor == null || _GCConfig["IDTipoAlarma"].Valor != null || _GCConfig["IDTipoRecurso"].Valor != null || _GCConfig["IDRecurso"].Valor != null)
                 {
-                    PGMessageBox.Avisar(Modulo_Telefonia.Properties.Resources.LasReglasQueGeneranNotificacionesAConsolasDeEnfermeraDebenTenerComoCondicionUNICAMENTELaZonaDesdeLaQueSeGeneraLaAlarma);
+                    PGMessageBox.Avisar(Properties.Resources.LasReglasQueGeneranNotificacionesAConsolasDeEnfermeraDebenTenerComoCondicionUNICAMENTELaZonaDesdeLaQueSeGeneraLaAlarma);
                     return false;
                 }
             }
@@ -101,7 +101,7 @@ namespace Modulo_Telefonia
                 (_ObjetoAcciones.Objeto as ConfiguracionAccionesAlarma).Validar();
             } catch (Exception ex)
             {
-                PGMessageBox.Avisar(Modulo_Telefonia.Properties.Resources.ApartadoSistemaAlarmas_ErrorEnRegla + ex.Message, Modulo_Telefonia.Properties.Resources.ApartadoSistemaAlarmas_GestionReglas);
+                PGMessageBox.Avisar(Properties.Resources.ApartadoSistemaAlarmas_ErrorEnRegla + ex.Message, Properties.Resources.ApartadoSistemaAlarmas_GestionReglas);
                 return false;
             }
 
@@ -147,7 +147,7 @@ namespace Modulo_Telefonia
                     _Regla.EscribirConfiguracion(_ObjetoAcciones.Objeto as ConfiguracionAccionesAlarma);
                 } catch (Exception ex)
                 {
-                    PGMessageBox.Avisar(Modulo_Telefonia.Properties.Resources.FEditarRegla_SeHaProducidoUnErrorGuardandoLaConfiguracionDe_Etc + ": " + ex.Message);
+                    PGMessageBox.Avisar(Properties.Resources.FEditarRegla_SeHaProducidoUnErrorGuardandoLaConfiguracionDe_Etc + ": " + ex.Message);
                     _Regla.Configuracion = null;
                 }
             }
@@ -201,26 +201,26 @@ namespace Modulo_Telefonia
         {
             // Repainting stays off while labels and help texts are set, so the panel redraws once.
             _GCConfig.SuspenderRepintado = true;
-            _GCConfig.TextoCabecera = Modulo_Telefonia.Properties.Resources.ApartadoSistemaAlarmas_ConfiguracionReglas;
-            _GCConfig["Nombre"].Etiqueta = Modulo_Telefonia.Properties.Resources.ApartadoTeleprogramacion_NombreParam;
-            _GCConfig["Nombre"].TextoAyuda = Modulo_Telefonia.Properties.Resources.ApartadoSistemaAlarmas_NombreRegla_Desc;
-            _GCConfig["IDTipoAlarma"].Etiqueta = Modulo_Telefonia.Properties.Resources.FConfiguracionAlarmas_TipoDeAlarma;
-            _GCConfig["IDTipoAlarma"].TextoAyuda = Modulo_Telefonia.Properties.Resources.FConfiguracionAlarmas_TipoDeAlarmaAlQueAplicaLaRegla;
-            _GCConfig["IDCalendario"].Etiqueta = Modulo_Telefonia.Properties.Resources.ApartadoSistemaAlarmas_Calendario;
-            _GCConfig["IDCalendario"].TextoAyuda = Modulo_Telefonia.Properties.Resources.ApartadoTeleprogramacion_Calendario_Desc;
-            _GCConfig["IDZona"].Etiqueta = Modulo_Telefonia.Properties.Resources.ApartadoSistemaAlarmas_Zona;
-            _GCConfig["IDZona"].TextoAyuda = Modulo_Telefonia.Properties.Resources.ApartadoSistemaAlarmas_Zona_Desc;
-            _GCConfig["IDTipoRecurso"].Etiqueta = Modulo_Telefonia.Properties.Resources.ApartadoSistemaAlarmas_TipoRecurso;
-            _GCConfig["IDTipoRecurso"].TextoAyuda = Modulo_Telefonia.Properties.Resources.ApartadoSistemaAlarmas_TipoRecurso_Desc;
-            _GCConfig["Observaciones"].Etiqueta = Modulo_Telefonia.Properties.Resources.ApartadoSistemaAlarmas_Observaciones;
-            _GCConfig["Observaciones"].TextoAyuda = Modulo_Telefonia.Properties.Resources.ApartadoSistemaAlarmas_Observaciones_Desc;
-            _GCConfig["IDRecurso"].Etiqueta = Modulo_Telefonia.Properties.Resources.FConfiguracionAlarmas_Recurso;
-            _GCConfig["IDRecurso"].TextoAyuda = Modulo_Telefonia.Properties.Resources.FEditarRegla_EstaReglaSeAplicaraATodasLasAlarmasGeneradasPo_Etc;
+            _GCConfig.TextoCabecera = Properties.Resources.ApartadoSistemaAlarmas_ConfiguracionReglas;
+            _GCConfig["Nombre"].Etiqueta = Properties.Resources.ApartadoTeleprogramacion_NombreParam;
+            _GCConfig["Nombre"].TextoAyuda = Properties.Resources.ApartadoSistemaAlarmas_NombreRegla_Desc;
+            _GCConfig["IDTipoAlarma"].Etiqueta = Properties.Resources.FConfiguracionAlarmas_TipoDeAlarma;
+            _GCConfig["IDTipoAlarma"].TextoAyuda = Properties.Resources.FConfiguracionAlarmas_TipoDeAlarmaAlQueAplicaLaRegla;
+            _GCConfig["IDCalendario"].Etiqueta = Properties.Resources.ApartadoSistemaAlarmas_Calendario;
+            _GCConfig["IDCalendario"].TextoAyuda = Properties.Resources.ApartadoTeleprogramacion_Calendario_Desc;
+            _GCConfig["IDZona"].Etiqueta = Properties.Resources.ApartadoSistemaAlarmas_Zona;
+            _GCConfig["IDZona"].TextoAyuda = Properties.Resources.ApartadoSistemaAlarmas_Zona_Desc;
+            _GCConfig["IDTipoRecurso"].Etiqueta = Properties.Resources.ApartadoSistemaAlarmas_TipoRecurso;
+            _GCConfig["IDTipoRecurso"].TextoAyuda = Properties.Resources.ApartadoSistemaAlarmas_TipoRecurso_Desc;
+            _GCConfig["Observaciones"].Etiqueta = Properties.Resources.ApartadoSistemaAlarmas_Observaciones;
+            _GCConfig["Observaciones"].TextoAyuda = Properties.Resources.ApartadoSistemaAlarmas_Observaciones_Desc;
+            _GCConfig["IDRecurso"].Etiqueta = Properties.Resources.FConfiguracionAlarmas_Recurso;
+            _GCConfig["IDRecurso"].TextoAyuda = Properties.Resources.FEditarRegla_EstaReglaSeAplicaraATodasLasAlarmasGeneradasPo_Etc;
             ((CampoBoton)_GCConfig["IDRecurso"]).Click += FEditarRegla_Click;
             _GCConfig.SuspenderRepintado = false;
 
             _GCAcciones.SuspenderRepintado = true;
-            _GCAcciones.TextoCabecera = Modulo_Telefonia.Properties.Resources.ApartadoSistemaAlarmas_ConfiguracionAcciones;
+            _GCAcciones.TextoCabecera = Properties.Resources.ApartadoSistemaAlarmas_ConfiguracionAcciones;
             _GCAcciones.SuspenderRepintado = false;
 
             // Values are written last, after labels and the resource button handler are in place.

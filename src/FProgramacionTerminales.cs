@@ -1192,6 +1192,25 @@ namespace Modulo_Telefonia
             }            
         }
 
+        private void _GCTeleprogramar_BotonClick(object sender, CampoBoton campo, EventArgs e)
+        {
+            BDDataContext bd = new BDDataContext();
+            FTeleprogramacion ft = new FTeleprogramacion();
+            ft.TipoTerminal = (TipoModeloTerminal)_GCTipoTerminal["TipoTerminal"].Valor;
+            ft.ListaTerminales = ListaTerminalesInstaladosTipo(bd, (int)ft.TipoTerminal);
+            using (PGDialogoModal dialogo = new PGDialogoModal())
+            {
+                dialogo.OnAceptar += dialogoTelep_OnAceptar;
+                if (dialogo.Mostrar(Properties.Resources.ApartadoTeleprogramacion_Teleprogramar, Properties.Resources.ApartadoTeleprogramacion_Teleprogramar_Desc, ft))
+                {
+                    foreach (REC_Recurso terminal in ft.ListaTerminalesATeleprogramar)
+                        foreach (Configuracion.ParConfig pc in ft.ListaParametrosATeleprogramar)
+                            CrearTeleprogramacion(bd, terminal, pc.IDParametro, pc.Valor);
+                    bd.SubmitChanges();
+                }
+            }
+        }
+
         private bool dialogoTelep_OnAceptar(object sender)
         {
             // Returning false keeps the dialog open until the data is valid.

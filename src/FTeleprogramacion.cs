@@ -99,12 +99,12 @@ namespace Modulo_Telefonia
             // on only after every change is applied.
             _GCParametros.SuspenderRepintado = true;
 
-            _PanelParams.Titulo = Modulo_Telefonia.Properties.Resources.ApartadoTeleprogramacion_SeleccioneParametros;
+            _PanelParams.Titulo = Properties.Resources.ApartadoTeleprogramacion_SeleccioneParametros;
 
-            _PanelParams.BotonNuevoTexto = Modulo_Telefonia.Properties.Resources.ApartadoTeleprogramacion_BotonNuevoParams;
-            _PanelParams.BotonNuevoTooltip = Modulo_Telefonia.Properties.Resources.ApartadoTeleprogramacion_BotonNuevoParams_Desc;
-            _PanelParams.BotonEliminarTexto = Modulo_Telefonia.Properties.Resources.ApartadoTeleprogramacion_BotonEliminarParams;
-            _PanelParams.BotonEliminarTooltip = Modulo_Telefonia.Properties.Resources.ApartadoTeleprogramacion_BotonEliminarParams_Desc;
+            _PanelParams.BotonNuevoTexto = Properties.Resources.ApartadoTeleprogramacion_BotonNuevoParams;
+            _PanelParams.BotonNuevoTooltip = Properties.Resources.ApartadoTeleprogramacion_BotonNuevoParams_Desc;
+            _PanelParams.BotonEliminarTexto = Properties.Resources.ApartadoTeleprogramacion_BotonEliminarParams;
+            _PanelParams.BotonEliminarTooltip = Properties.Resources.ApartadoTeleprogramacion_BotonEliminarParams_Desc;
 
             _GCParametros.OrigenDatos = new GestorClase.OrigenDatos_Objeto(_Configuracion.GetType(), _Configuracion);
             _GCParametros.RegenerarConfiguracionDefecto();
@@ -137,14 +137,14 @@ namespace Modulo_Telefonia
             _GCParametros.SuspenderRepintado = false;
 
             // Recursos:
-            _PanelTerminales.Titulo = Modulo_Telefonia.Properties.Resources.ApartadoTeleprogramacion_ListaTerminalesTelep;
-            _PanelTerminales.BotonNuevoTexto = Modulo_Telefonia.Properties.Resources.ApartadoSistemaAlarmas_Añadir;
-            _PanelTerminales.BotonNuevoTooltip = Modulo_Telefonia.Properties.Resources.ApartadoSistemaAlarmas_Añadir_Desc;
-            _PanelTerminales.BotonEliminarTooltip = Modulo_Telefonia.Properties.Resources.ApartadoTeleprogramacion_Eliminar_Desc;
+            _PanelTerminales.Titulo = Properties.Resources.ApartadoTeleprogramacion_ListaTerminalesTelep;
+            _PanelTerminales.BotonNuevoTexto = Properties.Resources.ApartadoSistemaAlarmas_Añadir;
+            _PanelTerminales.BotonNuevoTooltip = Properties.Resources.ApartadoSistemaAlarmas_Añadir_Desc;
+            _PanelTerminales.BotonEliminarTooltip = Properties.Resources.ApartadoTeleprogramacion_Eliminar_Desc;
 
-            _DGVTerminales.Columns[Col_CIU.Name].HeaderText = Modulo_Telefonia.Properties.Resources.BuscadorTerminales_Extension;
-            _DGVTerminales.Columns[Col_NSerie.Name].HeaderText = Modulo_Telefonia.Properties.Resources.ApartadoTeleprogramacion_NSerie;
-            _DGVTerminales.Columns[Col_Descripcion.Name].HeaderText = Modulo_Telefonia.Properties.Resources.ApartadoSistemaAlarmas_Descripcion;
+            _DGVTerminales.Columns[Col_CIU.Name].HeaderText = Properties.Resources.BuscadorTerminales_Extension;
+            _DGVTerminales.Columns[Col_NSerie.Name].HeaderText = Properties.Resources.ApartadoTeleprogramacion_NSerie;
+            _DGVTerminales.Columns[Col_Descripcion.Name].HeaderText = Properties.Resources.ApartadoSistemaAlarmas_Descripcion;
 
             EscribirDatosEnControles();
         }
@@ -171,25 +171,25 @@ namespace Modulo_Telefonia
             if (l == null || l.FirstOrDefault() == null)
             {
                 PGMessageBox.Avisar(
-                    Modulo_Telefonia.Properties.Resources.ApartadoTeleprogramacion_NoTerminalesTipo,
-                    Modulo_Telefonia.Properties.Resources.ApartadoTeleprogramacion_ActualizacionFirmwarePerifericos
+                    Properties.Resources.ApartadoTeleprogramacion_NoTerminalesTipo,
+                    Properties.Resources.ApartadoTeleprogramacion_ActualizacionFirmwarePerifericos
                     );
                 return;
             }
 
             PGConfigBuscadorDataTable cb = new PGConfigBuscadorDataTable(BD.BDDataContext.LINQToDataTable("Terminales", l));
-            cb.Titulo = string.Format(Modulo_Telefonia.Properties.Resources.ApartadoTeleprogramacion_SeleccioneTerminalTipo, TipoTerminal.ToString());
-            cb.Descripcion = string.Format(Modulo_Telefonia.Properties.Resources.ApartadoTeleprogramacion_SeleccioneTerminalTipo_Desc, TipoTerminal.ToString());
+            cb.Titulo = string.Format(Properties.Resources.ApartadoTeleprogramacion_SeleccioneTerminalTipo, TipoTerminal.ToString());
+            cb.Descripcion = string.Format(Properties.Resources.ApartadoTeleprogramacion_SeleccioneTerminalTipo_Desc, TipoTerminal.ToString());
 
-            cb.CamposBusqueda.Add(PGCampoBusqueda.InsertarDescripcion(new PGCampoBusqueda_Cadena("NSerie", Modulo_Telefonia.Properties.Resources.ApartadoTeleprogramacion_NSerie, ""), Modulo_Telefonia.Properties.Resources.BuscadorTerminales_IntroduzcaElNpmeroDeSerieOUnaParteDelTerminal));
-            cb.CamposBusqueda.Add(PGCampoBusqueda.InsertarDescripcion(new PGCampoBusqueda_Cadena("Descripcion", Modulo_Telefonia.Properties.Resources.ApartadoSistemaAlarmas_Descripcion, ""), Modulo_Telefonia.Properties.Resources.BuscadorTerminales_IntroduzcaLaDescripcionOUnaParteDelTerminal));
-            cb.CamposBusqueda.Add(PGCampoBusqueda.InsertarDescripcion(new PGCampoBusqueda_ComboBox("IDTipoEstadoRecurso", Modulo_Telefonia.Properties.Resources.ApartadoTeleprogramacion_EstadoTerminal, null, PGCampoBusqueda.TipoOperadorCampoBusqueda.Igual, typeof(BD.REC_TipoEstadoRecurso), "ID", "Nombre"), Modulo_Telefonia.Properties.Resources.BuscadorTerminales_SeleccioneElEstadoDeLosRecursosQueDeseaMostrar));
+            cb.CamposBusqueda.Add(PGCampoBusqueda.InsertarDescripcion(new PGCampoBusqueda_Cadena("NSerie", Properties.Resources.ApartadoTeleprogramacion_NSerie, ""), Properties.Resources.BuscadorTerminales_IntroduzcaElNpmeroDeSerieOUnaParteDelTerminal));
+            cb.CamposBusqueda.Add(PGCampoBusqueda.InsertarDescripcion(new PGCampoBusqueda_Cadena("Descripcion", Properties.Resources.ApartadoSistemaAlarmas_Descripcion, ""), Properties.Resources.BuscadorTerminales_IntroduzcaLaDescripcionOUnaParteDelTerminal));
+            cb.CamposBusqueda.Add(PGCampoBusqueda.InsertarDescripcion(new PGCampoBusqueda_ComboBox("IDTipoEstadoRecurso", Properties.Resources.ApartadoTeleprogramacion_EstadoTerminal, null, PGCampoBusqueda.TipoOperadorCampoBusqueda.Igual, typeof(BD.REC_TipoEstadoRecurso), "ID", "Nombre"), Properties.Resources.BuscadorTerminales_SeleccioneElEstadoDeLosRecursosQueDeseaMostrar));
 
             cb.CampoID = "ID";
             cb.CamposResultado.Add(new PGCampoResultado("ID", "ID", false));
-            cb.CamposResultado.Add(new PGCampoResultado("NSerie", Modulo_Telefonia.Properties.Resources.ApartadoTeleprogramacion_NSerie));
-            cb.CamposResultado.Add(new PGCampoResultado("Descripcion", Modulo_Telefonia.Properties.Resources.ApartadoSistemaAlarmas_Descripcion));
-            cb.CamposResultado.Add(new PGCampoResultado("EstadoRecurso", Modulo_Telefonia.Properties.Resources.ApartadoTeleprogramacion_EstadoTerminal));
+            cb.CamposResultado.Add(new PGCampoResultado("NSerie", Properties.Resources.ApartadoTeleprogramacion_NSerie));
+            cb.CamposResultado.Add(new PGCampoResultado("Descripcion", Properties.Resources.ApartadoSistemaAlarmas_Descripcion));
+            cb.CamposResultado.Add(new PGCampoResultado("EstadoRecurso", Properties.Resources.ApartadoTeleprogramacion_EstadoTerminal));
             cb.CampoOrden = "NSerie";
             cb.BusquedaPorCamposActiva = true;
             cb.BusquedaPorCamposVisible = true;
@@ -289,8 +289,8 @@ namespace Modulo_Telefonia
             if (!hayMarcado)
             {
                 PGMessageBox.Avisar(
-                    Modulo_Telefonia.Properties.Resources.ApartadoTeleprogramacion_NoParametrosTelep,
-                    Modulo_Telefonia.Properties.Resources.ApartadoTeleprogramacion_Teleprogramar
+                    Properties.Resources.ApartadoTeleprogramacion_NoParametrosTelep,
+                    Properties.Resources.ApartadoTeleprogramacion_Teleprogramar
                 );
                 return false;
             }
@@ -301,8 +301,8 @@ namespace Modulo_Telefonia
             if (_DGVTerminales.Rows.Count == 0)
             {
                 PGMessageBox.Avisar(
-                    Modulo_Telefonia.Properties.Resources.ApartadoTeleprogramacion_NoTerminalSeleccionado,
-                    Modulo_Telefonia.Properties.Resources.ApartadoTeleprogramacion_Teleprogramar
+                    Properties.Resources.ApartadoTeleprogramacion_NoTerminalSeleccionado,
+                    Properties.Resources.ApartadoTeleprogramacion_Teleprogramar
                 );
                 return false;
             }
