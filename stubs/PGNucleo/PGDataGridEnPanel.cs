@@ -1,0 +1,26 @@
+// Stand-in for the host's UI framework (PGNucleo.Controles): the grid the management panels hold.
+using ComponentFactory.Krypton.Toolkit;
+
+namespace PGNucleo.Controles
+{
+    public class PGDataGridEnPanel : KryptonDataGridView
+    {
+        private bool _SuspenderRepintado;
+
+        // While true the grid's layout is suspended (many rows are being changed).
+        public bool SuspenderRepintado
+        {
+            get { return _SuspenderRepintado; }
+            set
+            {
+                if (value == _SuspenderRepintado)
+                    return;
+                _SuspenderRepintado = value;
+                if (value)
+                    SuspendLayout();
+                else
+                    ResumeLayout(true);
+            }
+        }
+    }
+}
