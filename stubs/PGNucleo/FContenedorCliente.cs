@@ -324,8 +324,9 @@ namespace PGNucleo.PGFContenedorCliente
             _PanelContenido.Controls.Add(ventana);
             ventana.BringToFront();
             _PanelInformacion.Visible = false;
-            if (!IsHandleCreated)
-                CreateHandle();
+            // The window loads (its Load and Shown handlers run) when shown inside a visible container.
+            if (!Visible)
+                Show();
             ventana.Show();
 
             if (configuracion != null)

@@ -31,7 +31,7 @@ namespace PGNucleo
 
             _Descripcion = new Label();
             _Descripcion.Dock = DockStyle.Top;
-            _Descripcion.Height = 36;
+            _Descripcion.Height = 48;
             _Descripcion.Padding = new Padding(6);
 
             _PanelContenido = new Panel();
@@ -81,7 +81,7 @@ namespace PGNucleo
 
             Rectangle pantalla = Screen.PrimaryScreen.WorkingArea;
             int ancho = Math.Min(Math.Max(contenido.Width, 420), pantalla.Width * 9 / 10);
-            int alto = Math.Min(Math.Max(contenido.Height, 160) + 36 + (_Descripcion.Visible ? 36 : 0), pantalla.Height * 9 / 10);
+            int alto = Math.Min(Math.Max(contenido.Height, 160) + 36 + (_Descripcion.Visible ? 48 : 0), pantalla.Height * 9 / 10);
             ClientSize = new Size(ancho, alto);
 
             return ShowDialog() == DialogResult.OK;
@@ -110,21 +110,14 @@ namespace PGNucleo
             DialogResult = DialogResult.Cancel;
         }
 
-        // Asks the user to choose one of the options (radio buttons, in order, in Control); the index of
-        // the chosen one, or null when the dialog is dismissed.
+        // Asks the user to choose one of the options: Control holds one radio button per option, in order;
+        // the index of the chosen one, or null when the dialog is dismissed.
         public static int? PedirOpcion(string titulo, string descripcion, string texto, List<string> opciones, int indiceSeleccionado)
         {
             FlowLayoutPanel panel = new FlowLayoutPanel();
             panel.FlowDirection = FlowDirection.TopDown;
             panel.WrapContents = false;
-            panel.Size = new Size(480, 40 + 32 * opciones.Count);
-            if (!string.IsNullOrEmpty(texto))
-            {
-                Label l = new Label();
-                l.AutoSize = true;
-                l.Text = texto;
-                panel.Controls.Add(l);
-            }
+            panel.Size = new Size(480, 16 + 32 * opciones.Count);
             List<RadioButton> radios = new List<RadioButton>();
             for (int i = 0; i < opciones.Count; i++)
             {
@@ -137,6 +130,8 @@ namespace PGNucleo
                 panel.Controls.Add(r);
             }
 
+            if (!string.IsNullOrEmpty(texto))
+                descripcion = string.IsNullOrEmpty(descripcion) ? texto : descripcion + Environment.NewLine + texto;
             using (PGDialogoModal dialogo = new PGDialogoModal())
             {
                 if (!dialogo.Mostrar(titulo, descripcion, panel))
