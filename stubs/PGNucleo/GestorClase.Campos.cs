@@ -140,8 +140,11 @@ namespace PGNucleo
 
             internal void CambiadoPorUsuario()
             {
-                if (!Actualizando)
-                    Gestor?.AlCambiarValor(this);
+                if (Actualizando)
+                    return;
+                if (_Error != null)
+                    Error = null;
+                Gestor?.AlCambiarValor(this);
             }
 
             internal void QuitarControles()
