@@ -377,6 +377,11 @@ namespace PGNucleo
                 set { base.Valor = value; }
             }
 
+            internal override bool EstaVacio
+            {
+                get { return false; }
+            }
+
             internal override Control CrearEditor()
             {
                 CheckBox c = new CheckBox();
