@@ -54,11 +54,11 @@ namespace PAComun.ConfiguracionRecursosXML
     }
 
     /// <summary>
-    /// Common part of the IP terminals.
+    /// Common part of the IP terminals (ClaseXML "TerminalIP" gives only these parameters).
     /// </summary>
-    public class ConfiguracionTerminalIP : ConfiguracionRecursoXML
+    public class TerminalIP : ConfiguracionRecursoXML
     {
-        public ConfiguracionTerminalIP()
+        public TerminalIP()
         {
             DireccionIP = "";
             DireccionMAC = "";
@@ -98,7 +98,7 @@ namespace PAComun.ConfiguracionRecursosXML
     /// <summary>
     /// IP terminal, resource type -500 (ClaseXML "TerminalIP_500").
     /// </summary>
-    public class TerminalIP_500 : ConfiguracionTerminalIP
+    public class TerminalIP_500 : TerminalIP
     {
         [DisplayName("Manos libres")]
         [GestorClase.TagParametro(11)]
@@ -126,7 +126,7 @@ namespace PAComun.ConfiguracionRecursosXML
     /// <summary>
     /// IP terminal with display, resource type -516 (ClaseXML "TerminalIP_516").
     /// </summary>
-    public class TerminalIP_516 : ConfiguracionTerminalIP
+    public class TerminalIP_516 : TerminalIP
     {
         public TerminalIP_516()
         {
