@@ -140,8 +140,11 @@ namespace PGNucleo
 
             internal void CambiadoPorUsuario()
             {
-                if (!Actualizando)
-                    Gestor?.AlCambiarValor(this);
+                if (Actualizando)
+                    return;
+                if (_Error != null)
+                    Error = null;
+                Gestor?.AlCambiarValor(this);
             }
 
             internal void QuitarControles()
@@ -372,6 +375,11 @@ namespace PGNucleo
             {
                 get { return _Valor ?? false; }
                 set { base.Valor = value; }
+            }
+
+            internal override bool EstaVacio
+            {
+                get { return false; }
             }
 
             internal override Control CrearEditor()
