@@ -1,4 +1,9 @@
+// The short host: it does the host program's part and no more. It creates the client container and the
+// server stand-in, points the data layer at the seed data file, and registers the module.
 using System;
+using System.IO;
+using System.Windows.Forms;
+using PGNucleo.PGFContenedorCliente;
 
 namespace Ejemplo
 {
@@ -7,6 +12,13 @@ namespace Ejemplo
         [STAThread]
         static void Main()
         {
+            Application.EnableVisualStyles();
+            BD.BDDataContext.FicheroDatos = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "datos.xml");
+
+            FContenedorCliente contenedor = new FContenedorCliente();
+            contenedor.ServidorEventos = new Servidor.ServidorTelefonia();
+            contenedor.RegistrarModulo(new Modulo_Telefonia.Modulo_Telefonia());
+            Application.Run(contenedor);
         }
     }
 }
