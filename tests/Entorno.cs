@@ -1,4 +1,6 @@
 using System;
+using System.Globalization;
+using System.Threading;
 using System.Windows.Forms;
 using PGNucleo;
 using PGNucleo.PGFContenedorCliente;
@@ -21,6 +23,8 @@ namespace Tests
 
         public Entorno()
         {
+            // The host runs with a named culture (the module reads its first two letters).
+            CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture = new CultureInfo("es-ES");
             BD.BDDataContext.Reiniciar(null);
             PGMessageBox.Mensajes.Clear();
             PGMessageBox.Respuesta = (tipo, texto) => true;

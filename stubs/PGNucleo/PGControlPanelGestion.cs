@@ -24,6 +24,7 @@ namespace PGNucleo
         private bool _NuevoEnabled = true, _EditarEnabled = true, _EliminarEnabled = true, _SubirEnabled = true,
             _BajarEnabled = true, _Extra1Enabled = true, _Extra2Enabled = true;
         private bool _SoloLectura;
+        private readonly ToolTip _Ayuda = new ToolTip();
 
         public PGControlPanelGestion()
         {
@@ -103,6 +104,13 @@ namespace PGNucleo
         public bool BotonBajarEnabled { get { return _BajarEnabled; } set { _BajarEnabled = value; ActualizarBotones(); } }
         public bool BotonExtra1Enabled { get { return _Extra1Enabled; } set { _Extra1Enabled = value; ActualizarBotones(); } }
         public bool BotonExtra2Enabled { get { return _Extra2Enabled; } set { _Extra2Enabled = value; ActualizarBotones(); } }
+
+        public string BotonNuevoTexto { get { return _Nuevo.Text; } set { _Nuevo.Text = value; } }
+        public string BotonEliminarTexto { get { return _Eliminar.Text; } set { _Eliminar.Text = value; } }
+        public string BotonExtra1Texto { get { return _Extra1.Text; } set { _Extra1.Text = value; } }
+        public string BotonExtra2Texto { get { return _Extra2.Text; } set { _Extra2.Text = value; } }
+        public string BotonNuevoTooltip { get { return _Ayuda.GetToolTip(_Nuevo); } set { _Ayuda.SetToolTip(_Nuevo, value); } }
+        public string BotonEliminarTooltip { get { return _Ayuda.GetToolTip(_Eliminar); } set { _Ayuda.SetToolTip(_Eliminar, value); } }
 
         public Image BotonExtra1Imagen { get { return _Extra1.Image; } set { _Extra1.Image = value; } }
         public Image BotonExtra2Imagen { get { return _Extra2.Image; } set { _Extra2.Image = value; } }
