@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace PGNucleo
@@ -75,13 +76,15 @@ namespace PGNucleo
                 formulario.TopLevel = false;
                 formulario.FormBorderStyle = FormBorderStyle.None;
             }
+            // The size the content asks for, before docking changes it.
+            Size tamano = contenido.Size;
             contenido.Dock = DockStyle.Fill;
             _PanelContenido.Controls.Add(contenido);
             contenido.Visible = true;
 
             Rectangle pantalla = Screen.PrimaryScreen.WorkingArea;
-            int ancho = Math.Min(Math.Max(contenido.Width, 420), pantalla.Width * 9 / 10);
-            int alto = Math.Min(Math.Max(contenido.Height, 160) + 36 + (_Descripcion.Visible ? 48 : 0), pantalla.Height * 9 / 10);
+            int ancho = Math.Min(Math.Max(tamano.Width, 420), pantalla.Width * 9 / 10);
+            int alto = Math.Min(Math.Max(tamano.Height, 160) + 36 + (_Descripcion.Visible ? 48 : 0), pantalla.Height * 9 / 10);
             ClientSize = new Size(ancho, alto);
 
             return ShowDialog() == DialogResult.OK;
@@ -117,18 +120,19 @@ namespace PGNucleo
             FlowLayoutPanel panel = new FlowLayoutPanel();
             panel.FlowDirection = FlowDirection.TopDown;
             panel.WrapContents = false;
-            panel.Size = new Size(480, 16 + 32 * opciones.Count);
+            panel.Width = 480;
             List<RadioButton> radios = new List<RadioButton>();
             for (int i = 0; i < opciones.Count; i++)
             {
                 RadioButton r = new RadioButton();
-                r.AutoSize = true;
-                r.MaximumSize = new Size(460, 0);
+                // Sized to the wrapped text: Mono does not wrap an AutoSize radio button.
+                r.Size = new Size(460, TextRenderer.MeasureText(opciones[i], r.Font, new Size(440, 0), TextFormatFlags.WordBreak).Height + 8);
                 r.Text = opciones[i];
                 r.Checked = i == indiceSeleccionado;
                 radios.Add(r);
                 panel.Controls.Add(r);
             }
+            panel.Height = 16 + radios.Sum(r => r.Height + r.Margin.Vertical);
 
             if (!string.IsNullOrEmpty(texto))
                 descripcion = string.IsNullOrEmpty(descripcion) ? texto : descripcion + Environment.NewLine + texto;
