@@ -150,6 +150,14 @@ namespace ComponentFactory.Krypton.Toolkit
 
     public class KryptonComboBox : ComboBox, ISupportInitialize
     {
+        // As on .NET (Mono's ComboBox does not): a new ValueMember also raises SelectedValueChanged, so a
+        // handler sees the bound value once DataSource, DisplayMember and ValueMember are set.
+        protected override void OnValueMemberChanged(EventArgs e)
+        {
+            base.OnValueMemberChanged(e);
+            OnSelectedValueChanged(e);
+        }
+
         public void BeginInit()
         {
         }
