@@ -199,6 +199,14 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public KryptonPanel Panel { get; }
         public HeaderGroupValues ValuesPrimary { get; }
+
+        // Mono does not lay out again a control sized while its layout was suspended (the designer code ends
+        // with ResumeLayout(false)): fill the inner panel to the group's final size once it is created.
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            PerformLayout();
+        }
         public PaletteBorderStyle GroupBorderStyle { get; set; }
         public HeaderStyle HeaderStylePrimary { get; set; }
         public HeaderStyle HeaderStyleSecondary { get; set; }
