@@ -1,5 +1,5 @@
 // Stand-in for the shared domain library (PAComun): configurations of the IP terminals (resource
-// types -500 and -516) and of one peripheral type connected to them (-517). The GestorClase tag
+// types -500 and -516) and of one peripheral type connected to them (-520). The GestorClase tag
 // attributes mark the parameters the IP terminals section lists and writes by reflection: every
 // terminal parameter has a numeric tag; the peripheral uses Programable (path) parameters.
 using System;
