@@ -150,6 +150,14 @@ namespace ComponentFactory.Krypton.Toolkit
 
     public class KryptonComboBox : ComboBox, ISupportInitialize
     {
+        // As on .NET (Mono's ComboBox does not): a new ValueMember also raises SelectedValueChanged, so a
+        // handler sees the bound value once DataSource, DisplayMember and ValueMember are set.
+        protected override void OnValueMemberChanged(EventArgs e)
+        {
+            base.OnValueMemberChanged(e);
+            OnSelectedValueChanged(e);
+        }
+
         public void BeginInit()
         {
         }
@@ -191,6 +199,14 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public KryptonPanel Panel { get; }
         public HeaderGroupValues ValuesPrimary { get; }
+
+        // Mono does not lay out again a control sized while its layout was suspended (the designer code ends
+        // with ResumeLayout(false)): fill the inner panel to the group's final size once it is created.
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            PerformLayout();
+        }
         public PaletteBorderStyle GroupBorderStyle { get; set; }
         public HeaderStyle HeaderStylePrimary { get; set; }
         public HeaderStyle HeaderStyleSecondary { get; set; }
