@@ -684,9 +684,15 @@ namespace PGNucleo
                 Cambiado();
             }
 
+            // As the host's list editor, a change goes straight into the bound object's list (the
+            // window may read it before LeerDatosDeControles) and counts as modified data.
             void Cambiado()
             {
                 MostrarValorEnControl();
+                object objeto = Gestor?.OrigenDatos?.Objeto;
+                PropertyInfo p = objeto == null || !EnOrigenDatos ? null : Propiedad(objeto, Nombre);
+                if (p != null && Escribir(objeto, p, p.GetValue(objeto, null)))
+                    Gestor.DatosModificados = true;
                 CambiadoPorUsuario();
             }
 

@@ -25,6 +25,7 @@ namespace PGNucleo
             _BajarEnabled = true, _Extra1Enabled = true, _Extra2Enabled = true;
         private bool _SoloLectura;
         private readonly ToolTip _Ayuda = new ToolTip();
+        private DataGridView _Grid;
 
         public PGControlPanelGestion()
         {
@@ -69,6 +70,9 @@ namespace PGNucleo
             base.OnControlAdded(e);
             if (e.Control != _Cabecera && e.Control != _Botones)
                 e.Control.BringToFront();
+            _Grid = e.Control as DataGridView ?? _Grid;
+            if (e.Control == _Grid)
+                _Grid.SelectionChanged += (s, a) => ActualizarBotones();
         }
 
         public string Titulo
@@ -115,14 +119,16 @@ namespace PGNucleo
         public Image BotonExtra1Imagen { get { return _Extra1.Image; } set { _Extra1.Image = value; } }
         public Image BotonExtra2Imagen { get { return _Extra2.Image; } set { _Extra2.Image = value; } }
 
-        // In read-only mode only the extra buttons stay usable.
+        // In read-only mode only the extra buttons stay usable. Edit, up and down are also usable while the
+        // panel's grid has a selected row.
         private void ActualizarBotones()
         {
+            bool fila = _Grid != null && (_Grid.CurrentRow != null || _Grid.SelectedRows.Count > 0);
             _Nuevo.Enabled = _NuevoEnabled && !_SoloLectura;
-            _Editar.Enabled = _EditarEnabled && !_SoloLectura;
+            _Editar.Enabled = (_EditarEnabled || fila) && !_SoloLectura;
             _Eliminar.Enabled = _EliminarEnabled && !_SoloLectura;
-            _Subir.Enabled = _SubirEnabled && !_SoloLectura;
-            _Bajar.Enabled = _BajarEnabled && !_SoloLectura;
+            _Subir.Enabled = (_SubirEnabled || fila) && !_SoloLectura;
+            _Bajar.Enabled = (_BajarEnabled || fila) && !_SoloLectura;
             _Extra1.Enabled = _Extra1Enabled;
             _Extra2.Enabled = _Extra2Enabled;
         }
