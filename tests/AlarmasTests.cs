@@ -1,0 +1,423 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BD;
+using PAComun;
+using PAComun.ConfiguracionRecursosXML;
+using PAComun.ServicioAlarmas;
+using PGNucleo;
+using PGNucleo.Controles;
+using PGNucleo.PGFContenedorCliente;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The alarm system section (9002) opened in the container: alarm rules, attend/code rules, alarm type
+    /// priorities, corridor lights and the container's save.
+    /// </summary>
+    public class AlarmasTests
+    {
+        const int Nuevo = 0, Editar = 1, Eliminar = 2, Subir = 3, Bajar = 4, Copiar = 5;
+
+        // Two zones, three alarm types, a calendar, a terminal and a corridor light, the module's row.
+        static void Sembrar(params SAT_ReglaAlarma[] reglas)
+        {
+            using (BDDataContext dc = new BDDataContext())
+            {
+                dc.PGT_Modulos.InsertOnSubmit(new PGT_Modulo { ID = 9000, Nombre = "Telefonia" });
+                dc.PLA_Zonas.InsertOnSubmit(new PLA_Zona { ID = 1, Nombre = "Planta 1" });
+                dc.PLA_Zonas.InsertOnSubmit(new PLA_Zona { ID = 2, Nombre = "Habitacion 101", IDZonaPadre = 1 });
+                dc.PAC_Calendarios.InsertOnSubmit(new PAC_Calendario { ID = 1, Nombre = "Calendario laboral" });
+                dc.SBA_TipoAlarmas.InsertOnSubmit(new SBA_TipoAlarma { ID = 1, Nombre = "Llamada", Prioridad = 1 });
+                dc.SBA_TipoAlarmas.InsertOnSubmit(new SBA_TipoAlarma { ID = 2, Nombre = "Presencia", Prioridad = 2 });
+                dc.SBA_TipoAlarmas.InsertOnSubmit(new SBA_TipoAlarma { ID = 3, Nombre = "Averia", Prioridad = 3 });
+                dc.REC_TipoRecursos.InsertOnSubmit(new REC_TipoRecurso { ID = -20, Referencia = "Terminal", ClaseXML = "Terminal" });
+                dc.REC_TipoRecursos.InsertOnSubmit(new REC_TipoRecurso { ID = -171, Referencia = "Luz de pasillo NX0171", ClaseXML = "Luz_Pasillo_NX0171" });
+                dc.REC_Recursos.InsertOnSubmit(new REC_Recurso { ID = 1, Nombre = "Terminal 101", IDTipoRecurso = -20, IDZona = 2 });
+                REC_Recurso luz = new REC_Recurso { ID = 2, Nombre = "Luz pasillo 1", IDTipoRecurso = -171, IDZona = 1 };
+                luz.EscribirConfiguracion(new Luz_Pasillo_NX0171());
+                dc.REC_Recursos.InsertOnSubmit(luz);
+                foreach (SAT_ReglaAlarma r in reglas)
+                    dc.SAT_ReglaAlarmas.InsertOnSubmit(r);
+                dc.SubmitChanges();
+            }
+        }
+
+        static SAT_ReglaAlarma Regla(string nombre, int orden, params AccionAlarma[] acciones)
+        {
+            SAT_ReglaAlarma r = new SAT_ReglaAlarma { Nombre = nombre, Orden = orden };
+            ConfiguracionAccionesAlarma c = new ConfiguracionAccionesAlarma();
+            c.AccionesAlarma.AddRange(acciones);
+            r.EscribirConfiguracion(c);
+            return r;
+        }
+
+        static T Privado<T>(object objeto, string nombre)
+        {
+            return (T)objeto.GetType().GetField(nombre, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objeto);
+        }
+
+        static Form Abrir(Entorno e)
+        {
+            e.Contenedor.MostrarModulo(e.Modulo);
+            return e.Contenedor.AbrirApartado(e.Modulo, 9002);
+        }
+
+        // Shows the category (as its button does) and presses the panel's button (new, edit, delete, up,
+        // down, extra 1).
+        static void Pulsar(Form v, int categoria, string panel, int boton)
+        {
+            Mostrar(v, categoria);
+            PGControlPanelGestion p = Privado<PGControlPanelGestion>(v, panel);
+            Button b = (Button)p.Controls.OfType<FlowLayoutPanel>().First().Controls[boton];
+            Assert.True(b.Enabled);
+            _Fallo = null;
+            b.PerformClick();
+            if (_Fallo != null)
+                throw new Exception("En el diálogo", _Fallo);
+        }
+
+        // Shows a category, as its button does: 0 alarm rules, 1 alarm type priorities, 2 attend/code rules,
+        // 3 corridor lights.
+        static void Mostrar(Form v, int categoria)
+        {
+            ((PGVentana)v).SeleccionarCategoria(((PGVentana)v).Categorias[categoria]);
+        }
+
+        static void Seleccionar(DataGridView dgv, int fila)
+        {
+            dgv.CurrentCell = dgv.Rows[fila].Cells[0];
+            dgv.ClearSelection();
+            dgv.Rows[fila].Selected = true;
+        }
+
+        static string[] Titulos(DataGridView dgv)
+        {
+            return dgv.Rows.Cast<DataGridViewRow>().Select(f => ((PGTextoCompuesto)f.Cells[0].Value).Titulo).ToArray();
+        }
+
+        // What the next dialogs do once shown; a failure closes the dialog and is thrown after it.
+        static Exception _Fallo;
+
+        static void AlMostrar(Action<PGDialogoModal> accion)
+        {
+            PGDialogoModal.AlMostrar = d =>
+            {
+                try
+                {
+                    accion(d);
+                    if (d.DialogResult == DialogResult.None)
+                        throw new Exception("El diálogo sigue abierto. Mensajes: " + string.Join(" | ", PGMessageBox.Mensajes));
+                }
+                catch (Exception ex)
+                {
+                    _Fallo = ex;
+                    d.Cancelar();
+                }
+            };
+        }
+
+        // The rule editor as the dialog shows it: its name field and its actions list.
+        static GestorClase Config(PGDialogoModal d)
+        {
+            return Privado<GestorClase>(d.Control, "_GCConfig");
+        }
+
+        static GestorClase.CampoLista Acciones(PGDialogoModal d)
+        {
+            return (GestorClase.CampoLista)Privado<GestorClase>(d.Control, "_GCAcciones")["AccionesAlarma"];
+        }
+
+        // Adds an action of class T to the rule's actions, filled as the item editor would.
+        static void AñadirAccion<T>(PGDialogoModal d, Action<T> rellenar) where T : AccionAlarma
+        {
+            GestorClase.EditarElementoLista = o => { rellenar((T)o); return true; };
+            try
+            {
+                Assert.True(Acciones(d).Añadir(typeof(T)));
+            }
+            finally
+            {
+                GestorClase.EditarElementoLista = null;
+            }
+        }
+
+        [Fact]
+        public void ReglasDeAlarma_NuevaEditarCopiarEliminarYMover()
+        {
+            using (Entorno e = new Entorno())
+            {
+                Sembrar(Regla("Segunda", 7, new AccionAlarma_EnviarAPCCliente { NombrePC = "PC2" }),
+                    Regla("Primera", 3, new AccionAlarma_EnviarAPCCliente { NombrePC = "PC1" }));
+                Form v = Abrir(e);
+                DataGridView dgv = Privado<DataGridView>(v, "_DGVReglasAlarma");
+                Assert.Equal(new[] { "Primera", "Segunda" }, Titulos(dgv));
+
+                // New: a name, a zone and an action.
+                AlMostrar(d =>
+                {
+                    Config(d)["Nombre"].Valor = "Tercera";
+                    Config(d)["IDZona"].Valor = 2;
+                    AñadirAccion<AccionAlarma_EnviarAPCCliente>(d, a => a.NombrePC = "PC3");
+                    d.Aceptar();
+                });
+                Pulsar(v, 0, "_PanelReglasAlarma", Nuevo);
+                Assert.Equal(new[] { "Primera", "Segunda", "Tercera" }, Titulos(dgv));
+                PGTextoCompuesto info = (PGTextoCompuesto)dgv.Rows[2].Cells[0].Value;
+                Assert.Contains("Habitacion 101", info.ToString());
+                Assert.Contains("PC3", dgv.Rows[2].Cells[1].Value.ToString());
+
+                // Edit redraws the row; Copy edits a copy as a new rule.
+                Seleccionar(dgv, 0);
+                AlMostrar(d => { Config(d)["Observaciones"].Valor = "Turno de noche"; Config(d)["IDCalendario"].Valor = 1; d.Aceptar(); });
+                Pulsar(v, 0, "_PanelReglasAlarma", Editar);
+                Assert.Contains("Turno de noche", dgv.Rows[0].Cells[0].Value.ToString());
+                Assert.Contains("Calendario laboral", dgv.Rows[0].Cells[0].Value.ToString());
+                AlMostrar(d => { Assert.Equal("Primera", Config(d)["Nombre"].Valor); Config(d)["Nombre"].Valor = "Copia"; d.Aceptar(); });
+                Pulsar(v, 0, "_PanelReglasAlarma", Copiar);
+                Assert.Equal(new[] { "Primera", "Segunda", "Tercera", "Copia" }, Titulos(dgv));
+                Assert.Contains("PC1", dgv.Rows[3].Cells[1].Value.ToString());
+
+                // Up / Down, Delete (asks).
+                Seleccionar(dgv, 3);
+                Pulsar(v, 0, "_PanelReglasAlarma", Subir);
+                Assert.Equal(new[] { "Primera", "Segunda", "Copia", "Tercera" }, Titulos(dgv));
+                Seleccionar(dgv, 0);
+                Pulsar(v, 0, "_PanelReglasAlarma", Bajar);
+                Assert.Equal(new[] { "Segunda", "Primera", "Copia", "Tercera" }, Titulos(dgv));
+                Seleccionar(dgv, 0);
+                Pulsar(v, 0, "_PanelReglasAlarma", Eliminar);
+                Assert.Contains(PGMessageBox.Mensajes, m => m.StartsWith("Preguntar: "));
+                Assert.Equal(new[] { "Primera", "Copia", "Tercera" }, Titulos(dgv));
+
+                Assert.True(e.Contenedor.Guardar());
+                Form r = Abrir(e);
+                Assert.Equal(new[] { "Primera", "Copia", "Tercera" }, Titulos(Privado<DataGridView>(r, "_DGVReglasAlarma")));
+                using (BDDataContext dc = new BDDataContext())
+                {
+                    Assert.Equal(new[] { 1, 2, 3 }, dc.SAT_ReglaAlarmas.OrderBy(x => x.Orden).Select(x => x.Orden).ToArray());
+                    SAT_ReglaAlarma tercera = dc.SAT_ReglaAlarmas.Single(x => x.Nombre == "Tercera");
+                    Assert.Equal(2, tercera.IDZona);
+                    Assert.Equal("Turno de noche", dc.SAT_ReglaAlarmas.Single(x => x.Nombre == "Primera").Observaciones);
+                }
+            }
+        }
+
+        [Fact]
+        public void ElEditorDeReglasRechazaLoQueNoEsValido()
+        {
+            using (Entorno e = new Entorno())
+            {
+                Sembrar(Regla("Noche", 1, new AccionAlarma_EnviarAPCCliente { NombrePC = "PC1" }));
+                Form v = Abrir(e);
+                AlMostrar(d =>
+                {
+                    GestorClase c = Config(d);
+                    d.Aceptar();
+                    Assert.Equal("Este campo es obligatorio", c["Nombre"].Error);
+
+                    c["Nombre"].Valor = "noche";
+                    d.Aceptar();
+                    Assert.Equal("Ya existe una regla con ese nombre", c["Nombre"].Error);
+
+                    c["Nombre"].Valor = "Consola";
+                    d.Aceptar();
+                    Assert.Equal("Avisar: La regla no tiene ninguna acción asociada", PGMessageBox.Mensajes.Last());
+
+                    AñadirAccion<AccionAlarma_EnviarConsolaEnfermeraNX0418>(d, a => a.NumeroConsola = 0);
+                    c["IDZona"].Valor = 1;
+                    c["IDTipoAlarma"].Valor = 2;
+                    d.Aceptar();
+                    Assert.StartsWith("Avisar: Las reglas que generan notificaciones a consolas de enfermera", PGMessageBox.Mensajes.Last());
+
+                    c["IDTipoAlarma"].Valor = null;
+                    d.Aceptar();
+                    Assert.Equal("Avisar: Error en la regla: El número de consola debe estar entre 1 y 99.", PGMessageBox.Mensajes.Last());
+
+                    Acciones(d).Eliminar(0);
+                    AñadirAccion<AccionAlarma_EnviarConsolaEnfermeraNX0418>(d, a => a.NumeroConsola = 4);
+                    d.Aceptar();
+                });
+                Pulsar(v, 0, "_PanelReglasAlarma", Nuevo);
+                DataGridView dgv = Privado<DataGridView>(v, "_DGVReglasAlarma");
+                Assert.Equal(new[] { "Noche", "Consola" }, Titulos(dgv));
+                Assert.Contains("Planta 1", dgv.Rows[1].Cells[0].Value.ToString());
+                Assert.Contains("consola de enfermera 4", dgv.Rows[1].Cells[1].Value.ToString());
+            }
+        }
+
+        [Fact]
+        public void ReglasAtenderCodificar_NuevaEditarEliminarYMover()
+        {
+            using (Entorno e = new Entorno())
+            {
+                Sembrar();
+                Form v = Abrir(e);
+                DataGridView dgv = Privado<DataGridView>(v, "_DGVReglasCicloVida");
+
+                // New: both boxes checked; the resource and zone buttons open the container's search.
+                AlMostrar(d =>
+                {
+                    GestorClase g = (GestorClase)d.Control;
+                    Assert.Equal(true, g["Atender"].Valor);
+                    Assert.Equal(true, g["Codificar"].Valor);
+                    g["IDTipoAlarma"].Valor = 3;
+                    g["IDTipoRecurso"].Valor = -20;
+                    g["Codificar"].Valor = false;
+                    Buscar(g, "IDRecurso", "Terminal", 1);
+                    Buscar(g, "IDZona", "101", 2);
+                    Assert.Equal("Terminal 101", ((GestorClase.CampoBoton)g["IDRecurso"]).TextoBoton);
+                    d.Aceptar();
+                });
+                Pulsar(v, 2, "_PanelReglasCicloVida", Nuevo);
+                string fila = dgv.Rows[0].Cells[0].Value.ToString();
+                foreach (string texto in new[] { "Averia", "Terminal", "Terminal 101", "Habitacion 101" })
+                    Assert.Contains(texto, fila);
+
+                // A second rule for any alarm; edit it; move it up; delete the first one.
+                AlMostrar(d => d.Aceptar());
+                Pulsar(v, 2, "_PanelReglasCicloVida", Nuevo);
+                Seleccionar(dgv, 1);
+                AlMostrar(d => { ((GestorClase)d.Control)["IDTipoAlarma"].Valor = 1; d.Aceptar(); });
+                Pulsar(v, 2, "_PanelReglasCicloVida", Editar);
+                Assert.Contains("Llamada", dgv.Rows[1].Cells[0].Value.ToString());
+                Pulsar(v, 2, "_PanelReglasCicloVida", Subir);
+                Assert.Contains("Llamada", dgv.Rows[0].Cells[0].Value.ToString());
+                Seleccionar(dgv, 1);
+                Pulsar(v, 2, "_PanelReglasCicloVida", Eliminar);
+                Assert.Equal(1, dgv.RowCount);
+
+                Assert.True(e.Contenedor.Guardar());
+                using (BDDataContext dc = new BDDataContext())
+                {
+                    SAT_ReglaCicloVidaAlarma r = dc.SAT_ReglaCicloVidaAlarmas.Single();
+                    Assert.Equal(new object[] { 1, 1, null, null, true, true }, new object[] { r.Orden, r.IDTipoAlarma, r.IDRecurso, r.IDZona, r.Atender, r.Codificar });
+                }
+                Assert.Contains("Llamada", Privado<DataGridView>(Abrir(e), "_DGVReglasCicloVida").Rows[0].Cells[0].Value.ToString());
+            }
+        }
+
+        // Presses a button field and picks the row with that id in the container's search.
+        static void Buscar(GestorClase g, string campo, string texto, int id)
+        {
+            FBuscador.AlMostrar = b =>
+            {
+                b.EscribirCampo("Nombre", texto);
+                b.Buscar();
+                b.Seleccionar(id);
+                b.Aceptar();
+            };
+            ((Button)typeof(GestorClase.Campo).GetField("Editor", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(g[campo])).PerformClick();
+            FBuscador.AlMostrar = null;
+            Assert.Equal(id, g[campo].Valor);
+        }
+
+        [Fact]
+        public void PrioridadesDeLosTiposDeAlarma()
+        {
+            using (Entorno e = new Entorno())
+            {
+                Sembrar();
+                Form v = Abrir(e);
+                DataGridView dgv = Privado<DataGridView>(v, "_DGV_TipoAlarma");
+                Func<string[]> nombres = () => dgv.Rows.Cast<DataGridViewRow>().Select(f => (string)f.Cells[0].Value).ToArray();
+                Assert.Equal(new[] { "Llamada", "Presencia", "Averia" }, nombres());
+                Mostrar(v, 1);
+                Seleccionar(dgv, 2);
+                Pulsar(v, 1, "_PanelTipoAlarma", Subir);
+                Pulsar(v, 1, "_PanelTipoAlarma", Subir);
+                Assert.Equal(new[] { "Averia", "Llamada", "Presencia" }, nombres());
+                Seleccionar(dgv, 1);
+                Pulsar(v, 1, "_PanelTipoAlarma", Bajar);
+                Assert.Equal(new[] { "Averia", "Presencia", "Llamada" }, nombres());
+
+                Assert.True(e.Contenedor.Guardar());
+                using (BDDataContext dc = new BDDataContext())
+                    Assert.Equal(new[] { "Averia", "Presencia", "Llamada" }, dc.SBA_TipoAlarmas.OrderBy(x => x.Prioridad).Select(x => x.Nombre).ToArray());
+                Assert.Equal("Averia", Privado<DataGridView>(Abrir(e), "_DGV_TipoAlarma").Rows[0].Cells[0].Value);
+            }
+        }
+
+        [Fact]
+        public void LucesDePasillo_SeGuardanEnElModuloYEnCadaLuz()
+        {
+            using (Entorno e = new Entorno())
+            using (StringWriter salida = new StringWriter())
+            {
+                Sembrar();
+                TextWriter antes = Console.Out;
+                Console.SetOut(salida);
+                try
+                {
+                    Form v = Abrir(e);
+                    Mostrar(v, 3);
+                    GestorClase g = Privado<GestorClase>(v, "_GCLucesPasillo");
+                    Assert.Equal(30m, Convert.ToDecimal(g["TiempoApagado"].Valor));
+                    g["TiempoApagado"].Valor = 120;
+                    g["ParpadearConUrgente"].Valor = true;
+                    Assert.True(e.Contenedor.Guardar());
+                }
+                finally
+                {
+                    Console.SetOut(antes);
+                }
+                Assert.Contains("Servidor: PAEvento_NotificacionCambio Tipo=ConfigSistemaAlarmas", salida.ToString());
+                using (BDDataContext dc = new BDDataContext())
+                {
+                    var modulo = (Modulo_Telefonia.PGConfiguracionModuloTelefonia)dc.PGT_Modulos.Single(x => x.ID == 9000).LeerConfiguracion();
+                    Assert.Equal(new object[] { 120, true }, new object[] { modulo.LuzPasillo.TiempoApagado, modulo.LuzPasillo.ParpadearConUrgente });
+                    var luz = (Luz_Pasillo_NX0171)dc.REC_Recursos.Single(x => x.ID == 2).LeerConfiguracion();
+                    Assert.Equal(new object[] { 120, true }, new object[] { luz.AccionesLuz.TiempoApagado, luz.AccionesLuz.ParpadearConUrgente });
+                    Assert.Null(dc.REC_Recursos.Single(x => x.ID == 1).Configuracion);
+                }
+                Assert.Equal(120m, Convert.ToDecimal(Privado<GestorClase>(Abrir(e), "_GCLucesPasillo")["TiempoApagado"].Valor));
+            }
+        }
+
+        [Fact]
+        public void SinCambiosNoSeGuardaNiSeAvisaAlServidor()
+        {
+            using (Entorno e = new Entorno())
+            using (StringWriter salida = new StringWriter())
+            {
+                Sembrar();
+                TextWriter antes = Console.Out;
+                Console.SetOut(salida);
+                try
+                {
+                    // The first save stores the default module configuration; the second finds nothing.
+                    Abrir(e);
+                    Assert.True(e.Contenedor.Guardar());
+                    Abrir(e);
+                    Assert.True(e.Contenedor.Guardar());
+                }
+                finally
+                {
+                    Console.SetOut(antes);
+                }
+                Assert.Single(salida.ToString().Split('\n'), l => l.Contains("PAEvento_NotificacionCambio"));
+            }
+        }
+
+        [Fact]
+        public void ElBotonEliminarSigueElPermisoDeLaSesion()
+        {
+            using (Entorno e = new Entorno())
+            {
+                Sembrar(Regla("Noche", 1, new AccionAlarma_EnviarAPCCliente { NombrePC = "PC1" }));
+                Func<bool> eliminar = () =>
+                {
+                    Form v = Abrir(e);
+                    Seleccionar(Privado<DataGridView>(v, "_DGVReglasAlarma"), 0);
+                    return Privado<PGControlPanelGestion>(v, "_PanelReglasAlarma").Controls.OfType<FlowLayoutPanel>().First().Controls[Eliminar].Enabled;
+                };
+                Assert.True(eliminar());
+                e.Contenedor.Sesion.PermisoApartado[e.Contenedor.Sesion.Apartados.Single(a => a.ID == 9002)].Eliminar = false;
+                Assert.False(eliminar());
+            }
+        }
+    }
+}
