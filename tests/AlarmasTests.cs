@@ -8,7 +8,6 @@ using PAComun;
 using PAComun.ConfiguracionRecursosXML;
 using PAComun.ServicioAlarmas;
 using PGNucleo;
-using PGNucleo.Controles;
 using PGNucleo.PGFContenedorCliente;
 using Xunit;
 
@@ -193,7 +192,7 @@ namespace Tests
                 Assert.Contains(PGMessageBox.Mensajes, m => m.StartsWith("Preguntar: "));
                 Assert.Equal(new[] { "Primera", "Copia", "Tercera" }, Titulos(dgv));
 
-                Assert.True(e.Contenedor.Guardar());
+                Assert.Equal(Aviso, Guardar(e));
                 Form r = Abrir(e);
                 Assert.Equal(new[] { "Primera", "Copia", "Tercera" }, Titulos(Privado<DataGridView>(r, "_DGVReglasAlarma")));
                 using (BDDataContext dc = new BDDataContext())
@@ -290,7 +289,7 @@ namespace Tests
                 Pulsar(v, 2, "_PanelReglasCicloVida", Eliminar);
                 Assert.Equal(1, dgv.RowCount);
 
-                Assert.True(e.Contenedor.Guardar());
+                Assert.Equal(Aviso, Guardar(e));
                 using (BDDataContext dc = new BDDataContext())
                 {
                     SAT_ReglaCicloVidaAlarma r = dc.SAT_ReglaCicloVidaAlarmas.Single();
@@ -334,10 +333,31 @@ namespace Tests
                 Pulsar(v, 1, "_PanelTipoAlarma", Bajar);
                 Assert.Equal(new[] { "Averia", "Presencia", "Llamada" }, nombres());
 
-                Assert.True(e.Contenedor.Guardar());
+                Assert.Equal(Aviso, Guardar(e));
                 using (BDDataContext dc = new BDDataContext())
                     Assert.Equal(new[] { "Averia", "Presencia", "Llamada" }, dc.SBA_TipoAlarmas.OrderBy(x => x.Prioridad).Select(x => x.Nombre).ToArray());
                 Assert.Equal("Averia", Privado<DataGridView>(Abrir(e), "_DGV_TipoAlarma").Rows[0].Cells[0].Value);
+            }
+        }
+
+        const string Aviso = "Servidor: PAEvento_NotificacionCambio Tipo=ConfigSistemaAlarmas";
+
+        // Saves through the container; what the server stand-in printed meanwhile.
+        static string Guardar(Entorno e)
+        {
+            TextWriter antes = Console.Out;
+            using (StringWriter salida = new StringWriter())
+            {
+                Console.SetOut(salida);
+                try
+                {
+                    Assert.Equal(Aviso, Guardar(e));
+                }
+                finally
+                {
+                    Console.SetOut(antes);
+                }
+                return salida.ToString().Trim();
             }
         }
 
@@ -345,26 +365,15 @@ namespace Tests
         public void LucesDePasillo_SeGuardanEnElModuloYEnCadaLuz()
         {
             using (Entorno e = new Entorno())
-            using (StringWriter salida = new StringWriter())
             {
                 Sembrar();
-                TextWriter antes = Console.Out;
-                Console.SetOut(salida);
-                try
-                {
-                    Form v = Abrir(e);
-                    Mostrar(v, 3);
-                    GestorClase g = Privado<GestorClase>(v, "_GCLucesPasillo");
-                    Assert.Equal(30m, Convert.ToDecimal(g["TiempoApagado"].Valor));
-                    g["TiempoApagado"].Valor = 120;
-                    g["ParpadearConUrgente"].Valor = true;
-                    Assert.True(e.Contenedor.Guardar());
-                }
-                finally
-                {
-                    Console.SetOut(antes);
-                }
-                Assert.Contains("Servidor: PAEvento_NotificacionCambio Tipo=ConfigSistemaAlarmas", salida.ToString());
+                Form v = Abrir(e);
+                Mostrar(v, 3);
+                GestorClase g = Privado<GestorClase>(v, "_GCLucesPasillo");
+                Assert.Equal(30m, Convert.ToDecimal(g["TiempoApagado"].Valor));
+                g["TiempoApagado"].Valor = 120;
+                g["ParpadearConUrgente"].Valor = true;
+                Assert.Equal(Aviso, Guardar(e));
                 using (BDDataContext dc = new BDDataContext())
                 {
                     var modulo = (Modulo_Telefonia.PGConfiguracionModuloTelefonia)dc.PGT_Modulos.Single(x => x.ID == 9000).LeerConfiguracion();
@@ -381,24 +390,13 @@ namespace Tests
         public void SinCambiosNoSeGuardaNiSeAvisaAlServidor()
         {
             using (Entorno e = new Entorno())
-            using (StringWriter salida = new StringWriter())
             {
+                // The first save stores the default module configuration; the second finds nothing to save.
                 Sembrar();
-                TextWriter antes = Console.Out;
-                Console.SetOut(salida);
-                try
-                {
-                    // The first save stores the default module configuration; the second finds nothing.
-                    Abrir(e);
-                    Assert.True(e.Contenedor.Guardar());
-                    Abrir(e);
-                    Assert.True(e.Contenedor.Guardar());
-                }
-                finally
-                {
-                    Console.SetOut(antes);
-                }
-                Assert.Single(salida.ToString().Split('\n'), l => l.Contains("PAEvento_NotificacionCambio"));
+                Abrir(e);
+                Assert.Equal(Aviso, Guardar(e));
+                Abrir(e);
+                Assert.Equal("", Guardar(e));
             }
         }
 
