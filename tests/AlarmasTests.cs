@@ -351,7 +351,7 @@ namespace Tests
                 Console.SetOut(salida);
                 try
                 {
-                    Assert.Equal(Aviso, Guardar(e));
+                    Assert.True(e.Contenedor.Guardar());
                 }
                 finally
                 {
