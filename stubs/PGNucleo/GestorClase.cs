@@ -467,7 +467,9 @@ namespace PGNucleo
             if (_Inicializando || _SuspenderRepintado)
                 return;
             _Cabecera.Text = TextoCabecera ?? "";
-            _Cabecera.Visible = MostrarCabecera && !string.IsNullOrEmpty(TextoCabecera);
+            // Its own flag: Visible reads false while the editor's window or category is hidden.
+            bool cabecera = MostrarCabecera && !string.IsNullOrEmpty(TextoCabecera);
+            _Cabecera.Visible = cabecera;
             _Cabecera.Height = _Cabecera.Font.Height + 4 + Math.Max(0, SeparacionCabecera - 4);
 
             _Panel.SuspendLayout();
@@ -503,7 +505,7 @@ namespace PGNucleo
             alto = Math.Max(alto, y);
             _Panel.ResumeLayout();
 
-            int altoTotal = alto + Margen + (_Cabecera.Visible ? _Cabecera.Height : 0);
+            int altoTotal = alto + Margen + (cabecera ? _Cabecera.Height : 0);
             if (Dock == DockStyle.None || Dock == DockStyle.Top || Dock == DockStyle.Bottom)
                 Height = Math.Min(altoTotal, AltoMaximo);
             if (Dock == DockStyle.None)

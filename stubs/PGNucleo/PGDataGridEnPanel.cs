@@ -1,4 +1,5 @@
 // Stand-in for the host's UI framework (PGNucleo.Controles): the grid the management panels hold.
+using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
 
 namespace PGNucleo.Controles
@@ -21,6 +22,14 @@ namespace PGNucleo.Controles
                 else
                     ResumeLayout(true);
             }
+        }
+
+        // An auto-sized row fits its new value (Mono does not resize it when a value changes).
+        protected override void OnCellValueChanged(DataGridViewCellEventArgs e)
+        {
+            base.OnCellValueChanged(e);
+            if (AutoSizeRowsMode != DataGridViewAutoSizeRowsMode.None && e.RowIndex >= 0)
+                AutoResizeRow(e.RowIndex, DataGridViewAutoSizeRowMode.AllCells);
         }
     }
 }
