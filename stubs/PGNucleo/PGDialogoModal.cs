@@ -90,6 +90,9 @@ namespace PGNucleo
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
+            // Mono's ShowDialog disables every other open form, the hosted form too.
+            if (Control is Form)
+                Control.Enabled = true;
             AlMostrar?.Invoke(this);
         }
 
