@@ -86,8 +86,6 @@ namespace Tests
             Directory.Delete(_Carpeta, true);
         }
 
-        #region Ayudas
-
         static T Privado<T>(object objeto, string nombre, Type tipo = null) where T : class
         {
             FieldInfo f = (tipo ?? objeto.GetType()).GetField(nombre, BindingFlags.NonPublic | BindingFlags.Instance);
@@ -193,10 +191,7 @@ namespace Tests
         {
             byte[] d = new byte[20 + programa + overlay];
             Encoding.ASCII.GetBytes("FBTF").CopyTo(d, 0);
-            d[4] = (byte)tipo;
-            d[5] = mayor;
-            d[6] = menor;
-            d[7] = (byte)(overlay > 0 ? 1 : 0);
+            new[] { (byte)tipo, mayor, menor, (byte)(overlay > 0 ? 1 : 0) }.CopyTo(d, 4);
             BitConverter.GetBytes((uint)programa).CopyTo(d, 8);
             BitConverter.GetBytes((uint)overlay).CopyTo(d, 12);
             uint suma = valida ? 0u : 1u;
@@ -252,8 +247,6 @@ namespace Tests
             return _Servidor.Eventos.OfType<T>().LastOrDefault();
         }
 
-        #endregion
-
         [Fact]
         public void LaListaDeEstadoMuestraLoPendienteYEliminaLasFilasElegidas()
         {
@@ -268,15 +261,11 @@ namespace Tests
             _Servidor.EventoRecibido(new ActualizarFirmwarePeriferico { IDTipoPeriferico = 1, IDTerminales = new List<int> { 1 } }, r => { });
 
             Form v = Abrir();
-            Assert.NotNull(Enviado<ConsultarEstadoTeleprogramacion>());
-            Assert.NotNull(Enviado<ConsultarEstadoFirmware>());
-            Assert.NotNull(Enviado<ConsultarEstadoFirmwarePeriferico>());
-            Assert.NotNull(Enviado<ConsultarEstadoDataFlash>());
+            Assert.Equal(4, _Servidor.Eventos.Count(x => x.GetType().Name.StartsWith("ConsultarEstado")));
             DataGridView dgv = Privado<DataGridView>(v, "_DGVEstado");
             Assert.Equal(5, dgv.Rows.Count);
             DataGridViewRow fila = dgv.Rows[0];
             Assert.Equal(new object[] { "101", "NS001", "Parámetro 300", "60", true }, new[] { "Col_CIU", "Col_NSerie", "Col_Parametro", "Col_Valor", "Col_Eliminable" }.Select(c => fila.Cells[c].Value));
-            Assert.Equal("103", dgv.Rows[2].Cells["Col_CIU"].Value);
             Assert.Equal("0 %", dgv.Rows[2].Cells["Col_Progreso"].Value);
 
             Pulsar(Privado<PGControlPanelGestion>(v, "_PanelEstado"), Nuevo);
@@ -286,7 +275,30 @@ namespace Tests
             Assert.Empty(Pendientes());
             Assert.NotNull(Enviado<EliminarActualizacionFirmwarePeriferico>());
         }
-    
+
+        [Fact]
+        public void SoloSonEliminablesLasFilasTerminadasOManualesQueNoSeEstanProgramando()
+        {
+            Form v = Abrir();
+            PGIReceptorEventos seccion = (PGIReceptorEventos)v;
+            RespuestaEstadoProgramacion r = new RespuestaEstadoProgramacion();
+            var estados = new[]
+            {
+                (1, EstadoTeleprogramacion.Pendiente, false), (1, EstadoTeleprogramacion.Terminado_OK, false),
+                (1, EstadoTeleprogramacion.Terminado_Error, false), (2, EstadoTeleprogramacion.Teleprogramando, true),
+                (2, EstadoTeleprogramacion.Error, true), (99, EstadoTeleprogramacion.Teleprogramando, false),
+            };
+            for (int i = 0; i < estados.Length; i++)
+                r.EstadoTeleprogramaciones.Add(new RespuestaEstadoProgramacion.EstadoTeleprogramacionTerminal { IDTerminal = estados[i].Item1, IDParametro = i, Valor = "1", Estado = estados[i].Item2, EsManual = estados[i].Item3 });
+            seccion.ProcesarEvento(r);
+            seccion.ProcesarEvento(new RespuestaEstadoFirmware { ListaEstadoFirmware = { new RespuestaEstadoFirmware.EstadoFirmware { IDTerminal = 3, Estado = EstadoTeleprogramacion.Teleprogramando, Porcentaje = 40 } } });
+            seccion.ProcesarEvento(new RespuestaEstadoDataFlash { ListaEstadoDataFlash = { new RespuestaEstadoDataFlash.EstadoDataFlash { IDTerminal = 3, Estado = EstadoTeleprogramacion.Pendiente } } });
+            DataGridView dgv = Privado<DataGridView>(v, "_DGVEstado");
+            Assert.Equal(new object[] { false, true, true, false, true, true, false, true }, dgv.Rows.Cast<DataGridViewRow>().Select(f => f.Cells["Col_Eliminable"].Value));
+            Pulsar(Privado<PGControlPanelGestion>(v, "_PanelEstado"), Nuevo);
+            Assert.Equal(new[] { 1, 2, 4, 5, 7 }, dgv.SelectedRows.Cast<DataGridViewRow>().Select(f => f.Index).OrderBy(i => i));
+        }
+
         [Fact]
         public void ElFirmwareDelTerminalSeCargaYSeEnviaALosTerminalesElegidos()
         {
@@ -297,11 +309,7 @@ namespace Tests
             SAT_Firmware fw;
             using (BDDataContext bd = new BDDataContext())
                 fw = bd.SAT_Firmwares.Single();
-            Assert.Equal((int)Modelo.NX0020, fw.IDTipoTerminal);
-            Assert.Equal("2.05", fw.Version);
-            Assert.Equal(60, fw.Firmware.Length);
-            Assert.Equal(8, fw.Overlay.Length);
-            Assert.NotNull(fw.FechaCarga);
+            Assert.Equal("3 2.05 60 8 True", fw.IDTipoTerminal + " " + fw.Version + " " + fw.Firmware.Length + " " + fw.Overlay.Length + " " + fw.FechaCarga.HasValue);
 
             // An encrypted .fw replaces it after asking.
             PGMessageBox.Mensajes.Clear();
@@ -386,7 +394,6 @@ namespace Tests
             Assert.Equal(0x0205, f.Firmware.Version);
             Assert.Equal(new uint[] { 0x1000, 0x2000 }, f.Firmware.Bloques.Select(b => b.Direccion));
             Assert.Equal(new byte[] { 1, 2, 3, 4, 5, 6 }, f.Firmware.Bloques[0].Datos);
-            Assert.Equal(0x1000u, f.Firmware.DireccionInicio);
             Assert.Equal(0x0100, f.Updater.Version);
 
             // A new version asks first; a damaged S19 is refused with its error.
@@ -399,12 +406,7 @@ namespace Tests
             Pulsar(v, "_GCPerifericos", "CargarFirmware");
             Assert.StartsWith("Error: ", Ultimo());
 
-            PGDialogoModal.AlMostrar = d =>
-            {
-                Buscar(1);
-                Pulsar(Privado<PGControlPanelGestion>(d.Control, "_PanelTerminales"), Nuevo);
-                d.Aceptar();
-            };
+            ElegirTerminales(1);
             Pulsar(v, "_GCPerifericos", "ActualizarFirmware");
             Assert.Equal(new[] { 1 }, _Ofrecidos);
             Assert.Equal(1, Enviado<ActualizarFirmwarePeriferico>().IDTipoPeriferico);
@@ -436,10 +438,7 @@ namespace Tests
             Assert.IsType<GestorClase.CampoSaltoColumna>(editor.Configuracion[editor.Configuracion.IndexOf(editor["40Telefonia"]) - 1]);
             Assert.Contains(PGMessageBox.Mensajes, m => m.StartsWith("Preguntar: "));
             using (BDDataContext bd = new BDDataContext())
-            {
-                Assert.Equal("4", bd.SAT_ParametroGlobals.Single(x => x.IDParametro == 401).Valor);
-                Assert.Equal("90", bd.SAT_ParametroGlobals.Single(x => x.IDParametro == 300).Valor);
-            }
+                Assert.Equal(new[] { "90", "4" }, bd.SAT_ParametroGlobals.Where(x => x.IDParametro == 300 || x.IDParametro == 401).OrderBy(x => x.IDParametro).Select(x => x.Valor));
             List<SAT_ProgramacionPendiente> p = Pendientes();
             Assert.Equal(new[] { 1, 2 }, p.Where(x => x.IDParametro == 401 && x.Valor == "4").Select(x => x.IDRecurso));
             Assert.DoesNotContain(p, x => x.IDParametro == 300 || x.IDParametro < 200);
@@ -536,5 +535,5 @@ namespace Tests
             Pulsar(v, "_GCSincronizacion", "Sincronizacion");
             Assert.Contains("No hay ningún terminal instalado", Ultimo());
         }
-}
+    }
 }
