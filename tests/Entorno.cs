@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using PGNucleo;
@@ -20,6 +24,9 @@ namespace Tests
     {
         public readonly FContenedorCliente Contenedor;
         public readonly Modulo_Telefonia.Modulo_Telefonia Modulo = new Modulo_Telefonia.Modulo_Telefonia();
+        /// <summary>Files the next file dialogs the sections open are answered with (cancelled when none).</summary>
+        public readonly Queue<string> Ficheros = new Queue<string>();
+        readonly System.Windows.Forms.Timer _Dialogos = new System.Windows.Forms.Timer { Interval = 50 };
 
         public Entorno()
         {
@@ -33,11 +40,41 @@ namespace Tests
             Contenedor = new FContenedorCliente();
             Contenedor.ServidorEventos = new Servidor.ServidorTelefonia();
             Contenedor.RegistrarModulo(Modulo);
+            // The sections open OpenFileDialog themselves: a timer ticking inside its modal loop finds Mono's
+            // dialog form, goes into the file's folder (the one it starts in may not exist), writes the name and
+            // presses Open.
+            _Dialogos.Tick += (s, a) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    FileDialog fd = Privado<FileDialog>(f, "owner");
+                    if (fd == null || !f.Visible)
+                        continue;
+                    if (Ficheros.Count == 0)
+                    {
+                        Privado<Button>(fd, "cancelButton", typeof(FileDialog)).PerformClick();
+                        continue;
+                    }
+                    string ruta = Ficheros.Dequeue();
+                    object vista = Privado<object>(fd, "mwfFileView", typeof(FileDialog));
+                    vista.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) }).Invoke(vista, new object[] { null, Path.GetDirectoryName(ruta) });
+                    Privado<ComboBox>(fd, "fileNameComboBox", typeof(FileDialog)).Text = ruta;
+                    Privado<Button>(fd, "openSaveButton", typeof(FileDialog)).PerformClick();
+                }
+            };
+            _Dialogos.Start();
             Contenedor.Show();
+        }
+
+        public static T Privado<T>(object objeto, string nombre, Type tipo = null) where T : class
+        {
+            FieldInfo f = (tipo ?? objeto.GetType()).GetField(nombre, BindingFlags.NonPublic | BindingFlags.Instance);
+            return f == null ? null : f.GetValue(objeto) as T;
         }
 
         public void Dispose()
         {
+            _Dialogos.Dispose();
             Contenedor.Close();
             Contenedor.Dispose();
             PGMessageBox.Respuesta = null;

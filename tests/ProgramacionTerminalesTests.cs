@@ -32,8 +32,6 @@ namespace Tests
         readonly Entorno _E = new Entorno();
         readonly Registro _Servidor = new Registro();
         readonly string _Carpeta = Path.Combine(Path.GetTempPath(), "progterm" + Guid.NewGuid().ToString("N"));
-        readonly Queue<string> _Ficheros = new Queue<string>();
-        readonly Timer _Dialogos = new Timer { Interval = 50 };
         List<int> _Ofrecidos;
 
         /// <summary>Keeps the events sent to the server stand-in, which answers them.</summary>
@@ -53,43 +51,13 @@ namespace Tests
         {
             Directory.CreateDirectory(_Carpeta);
             _E.Contenedor.ServidorEventos = _Servidor;
-            // The section opens OpenFileDialog itself: the next queued file name is written in the open
-            // file dialog, which is then accepted (cancelled when none is queued).
-            _Dialogos.Tick += (s, a) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    FileDialog fd = Privado<FileDialog>(f, "owner");
-                    if (fd == null || !f.Visible)
-                        continue;
-                    if (_Ficheros.Count == 0)
-                    {
-                        Privado<Button>(fd, "cancelButton", typeof(FileDialog)).PerformClick();
-                        continue;
-                    }
-                    // First into the file's folder: the one the dialog starts in may not exist.
-                    string ruta = _Ficheros.Dequeue();
-                    object vista = Privado<object>(fd, "mwfFileView", typeof(FileDialog));
-                    vista.GetType().GetMethod("ChangeDirectory", new[] { typeof(object), typeof(string) }).Invoke(vista, new object[] { null, Path.GetDirectoryName(ruta) });
-                    Privado<ComboBox>(fd, "fileNameComboBox", typeof(FileDialog)).Text = ruta;
-                    Privado<Button>(fd, "openSaveButton", typeof(FileDialog)).PerformClick();
-                }
-            };
-            _Dialogos.Start();
             Sembrar();
         }
 
         public void Dispose()
         {
-            _Dialogos.Dispose();
             _E.Dispose();
             Directory.Delete(_Carpeta, true);
-        }
-
-        static T Privado<T>(object objeto, string nombre, Type tipo = null) where T : class
-        {
-            FieldInfo f = (tipo ?? objeto.GetType()).GetField(nombre, BindingFlags.NonPublic | BindingFlags.Instance);
-            return f == null ? null : f.GetValue(objeto) as T;
         }
 
         static void Terminal(BDDataContext bd, int id, Modelo modelo, ConfiguracionTerminalBase cfg)
@@ -132,7 +100,7 @@ namespace Tests
 
         static GestorClase Gestor(Form v, string nombre)
         {
-            return Privado<GestorClase>(v, nombre);
+            return Entorno.Privado<GestorClase>(v, nombre);
         }
 
         // Presses a button field of one of the section's editors.
@@ -172,7 +140,7 @@ namespace Tests
                 PGDialogoModal.AlMostrar = null;
                 Buscar(ids);
                 if (ids.Length > 0)
-                    Pulsar(Privado<PGControlPanelGestion>(d.Control, "_PanelTerminales"), Nuevo);
+                    Pulsar(Entorno.Privado<PGControlPanelGestion>(d.Control, "_PanelTerminales"), Nuevo);
                 d.Aceptar();
                 if (d.DialogResult != DialogResult.OK)
                     d.Cancelar();
@@ -262,15 +230,15 @@ namespace Tests
 
             Form v = Abrir();
             Assert.Equal(4, _Servidor.Eventos.Count(x => x.GetType().Name.StartsWith("ConsultarEstado")));
-            DataGridView dgv = Privado<DataGridView>(v, "_DGVEstado");
+            DataGridView dgv = Entorno.Privado<DataGridView>(v, "_DGVEstado");
             Assert.Equal(5, dgv.Rows.Count);
             DataGridViewRow fila = dgv.Rows[0];
             Assert.Equal(new object[] { "101", "NS001", "Parámetro 300", "60", true }, new[] { "Col_CIU", "Col_NSerie", "Col_Parametro", "Col_Valor", "Col_Eliminable" }.Select(c => fila.Cells[c].Value));
             Assert.Equal("0 %", dgv.Rows[2].Cells["Col_Progreso"].Value);
 
-            Pulsar(Privado<PGControlPanelGestion>(v, "_PanelEstado"), Nuevo);
+            Pulsar(Entorno.Privado<PGControlPanelGestion>(v, "_PanelEstado"), Nuevo);
             Assert.Equal(5, dgv.SelectedRows.Count);
-            Pulsar(Privado<PGControlPanelGestion>(v, "_PanelEstado"), Eliminar);
+            Pulsar(Entorno.Privado<PGControlPanelGestion>(v, "_PanelEstado"), Eliminar);
             Assert.Equal(0, dgv.Rows.Count);
             Assert.Empty(Pendientes());
             Assert.NotNull(Enviado<EliminarActualizacionFirmwarePeriferico>());
@@ -293,9 +261,9 @@ namespace Tests
             seccion.ProcesarEvento(r);
             seccion.ProcesarEvento(new RespuestaEstadoFirmware { ListaEstadoFirmware = { new RespuestaEstadoFirmware.EstadoFirmware { IDTerminal = 3, Estado = EstadoTeleprogramacion.Teleprogramando, Porcentaje = 40 } } });
             seccion.ProcesarEvento(new RespuestaEstadoDataFlash { ListaEstadoDataFlash = { new RespuestaEstadoDataFlash.EstadoDataFlash { IDTerminal = 3, Estado = EstadoTeleprogramacion.Pendiente } } });
-            DataGridView dgv = Privado<DataGridView>(v, "_DGVEstado");
+            DataGridView dgv = Entorno.Privado<DataGridView>(v, "_DGVEstado");
             Assert.Equal(new object[] { false, true, true, false, true, true, false, true }, dgv.Rows.Cast<DataGridViewRow>().Select(f => f.Cells["Col_Eliminable"].Value));
-            Pulsar(Privado<PGControlPanelGestion>(v, "_PanelEstado"), Nuevo);
+            Pulsar(Entorno.Privado<PGControlPanelGestion>(v, "_PanelEstado"), Nuevo);
             Assert.Equal(new[] { 1, 2, 4, 5, 7 }, dgv.SelectedRows.Cast<DataGridViewRow>().Select(f => f.Index).OrderBy(i => i));
         }
 
@@ -303,7 +271,7 @@ namespace Tests
         public void ElFirmwareDelTerminalSeCargaYSeEnviaALosTerminalesElegidos()
         {
             Form v = Abrir();
-            _Ficheros.Enqueue(Fichero("nx0020.bin", Imagen(Modelo.NX0020, 2, 5, 40, 8)));
+            _E.Ficheros.Enqueue(Fichero("nx0020.bin", Imagen(Modelo.NX0020, 2, 5, 40, 8)));
             Pulsar(v, "_GCFirmware", "CargarFirmware");
             Assert.Contains("2.05", PGMessageBox.Mensajes[0]);
             SAT_Firmware fw;
@@ -313,7 +281,7 @@ namespace Tests
 
             // An encrypted .fw replaces it after asking.
             PGMessageBox.Mensajes.Clear();
-            _Ficheros.Enqueue(Fichero("nx0020.fw", Cifrar(Imagen(Modelo.NX0020, 2, 6, 40, 0))));
+            _E.Ficheros.Enqueue(Fichero("nx0020.fw", Cifrar(Imagen(Modelo.NX0020, 2, 6, 40, 0))));
             Pulsar(v, "_GCFirmware", "CargarFirmware");
             Assert.StartsWith("Preguntar: ", PGMessageBox.Mensajes[0]);
             Assert.Contains("2.05", PGMessageBox.Mensajes[0]);
@@ -332,9 +300,9 @@ namespace Tests
         public void ElFirmwareSeRechazaSiNoEsDelTipoONoEsValido()
         {
             Form v = Abrir();
-            _Ficheros.Enqueue(Fichero("nx0340.bin", Imagen(Modelo.NX0340, 1, 0, 16, 0)));
-            _Ficheros.Enqueue(Fichero("roto.bin", Imagen(Modelo.NX0020, 1, 0, 16, 0, false)));
-            _Ficheros.Enqueue(Fichero("texto.fw", Encoding.ASCII.GetBytes("no es un firmware")));
+            _E.Ficheros.Enqueue(Fichero("nx0340.bin", Imagen(Modelo.NX0340, 1, 0, 16, 0)));
+            _E.Ficheros.Enqueue(Fichero("roto.bin", Imagen(Modelo.NX0020, 1, 0, 16, 0, false)));
+            _E.Ficheros.Enqueue(Fichero("texto.fw", Encoding.ASCII.GetBytes("no es un firmware")));
             for (int i = 0; i < 3; i++)
                 Pulsar(v, "_GCFirmware", "CargarFirmware");
             Assert.Equal(3, PGMessageBox.Mensajes.Count);
@@ -361,8 +329,8 @@ namespace Tests
         {
             Form v = Abrir();
             Gestor(v, "_GCDataFlash")["IDTipoTerminalDataFlash"].Valor = (int)Modelo.NX0340;
-            _Ficheros.Enqueue(Fichero("df.bin", new byte[] { 1, 2, 3 }));
-            _Ficheros.Enqueue(Fichero("df2.bin", new byte[] { 4, 5 }));
+            _E.Ficheros.Enqueue(Fichero("df.bin", new byte[] { 1, 2, 3 }));
+            _E.Ficheros.Enqueue(Fichero("df2.bin", new byte[] { 4, 5 }));
             Pulsar(v, "_GCDataFlash", "CargarDataFlash");
             Pulsar(v, "_GCDataFlash", "CargarDataFlash");
             Assert.StartsWith("Preguntar: ", PGMessageBox.Mensajes[1]);
@@ -384,8 +352,8 @@ namespace Tests
             Assert.Contains("DESCONOCIDO", Ultimo());
 
             gc["TipoPeriferico"].Valor = (int)Periferico.TipoPerifericoTerminalFenbenia.ALPHA;
-            _Ficheros.Enqueue(S19("alpha.s19", 2, 5));
-            _Ficheros.Enqueue(S19("alpha.upd", 1, 0));
+            _E.Ficheros.Enqueue(S19("alpha.s19", 2, 5));
+            _E.Ficheros.Enqueue(S19("alpha.upd", 1, 0));
             Pulsar(v, "_GCPerifericos", "CargarFirmware");
             Assert.Contains("2.05", PGMessageBox.Mensajes[1]);
             FirmwareDispositivoFenbenia f;
@@ -397,12 +365,12 @@ namespace Tests
             Assert.Equal(0x0100, f.Updater.Version);
 
             // A new version asks first; a damaged S19 is refused with its error.
-            _Ficheros.Enqueue(S19("alpha2.s19", 2, 7));
-            _Ficheros.Enqueue(S19("alpha2.upd", 1, 0));
+            _E.Ficheros.Enqueue(S19("alpha2.s19", 2, 7));
+            _E.Ficheros.Enqueue(S19("alpha2.upd", 1, 0));
             Pulsar(v, "_GCPerifericos", "CargarFirmware");
             Assert.Contains("2.05", PGMessageBox.Mensajes[3]);
             Assert.Contains("2.07", PGMessageBox.Mensajes[3]);
-            _Ficheros.Enqueue(Fichero("roto.s19", Encoding.ASCII.GetBytes(S('1', 0x1000, 2, 1, 2).Replace("S1", "S1F"))));
+            _E.Ficheros.Enqueue(Fichero("roto.s19", Encoding.ASCII.GetBytes(S('1', 0x1000, 2, 1, 2).Replace("S1", "S1F"))));
             Pulsar(v, "_GCPerifericos", "CargarFirmware");
             Assert.StartsWith("Error: ", Ultimo());
 
@@ -420,7 +388,7 @@ namespace Tests
             string xcfg = Path.Combine(_Carpeta, "globales.xcfg");
             using (StreamWriter w = new StreamWriter(xcfg))
                 new XmlSerializer(typeof(List<Configuracion.ParConfig>)).Serialize(w, new List<Configuracion.ParConfig> { new Configuracion.ParConfig(300, "90"), new Configuracion.ParConfig(401, "2") });
-            _Ficheros.Enqueue(xcfg);
+            _E.Ficheros.Enqueue(xcfg);
             Pulsar(v, "_GCParamsGlobales", "CargarParamsGlobales");
             Assert.StartsWith("Informar: ", Ultimo());
             using (BDDataContext bd = new BDDataContext())
@@ -457,7 +425,7 @@ namespace Tests
             {
                 PGDialogoModal.AlMostrar = null;
                 FTeleprogramacion ft = (FTeleprogramacion)d.Control;
-                pasos(d, ft, Privado<GestorClase>(ft, "_GCParametros"));
+                pasos(d, ft, Entorno.Privado<GestorClase>(ft, "_GCParametros"));
                 if (d.DialogResult != DialogResult.OK)
                     d.Cancelar();
             };
@@ -467,7 +435,7 @@ namespace Tests
         void AñadirTerminal(FTeleprogramacion ft, int id)
         {
             Buscar(id);
-            Pulsar(Privado<PGControlPanelGestion>(ft, "_PanelTerminales"), Nuevo);
+            Pulsar(Entorno.Privado<PGControlPanelGestion>(ft, "_PanelTerminales"), Nuevo);
         }
 
         [Fact]

@@ -113,25 +113,6 @@ namespace Tests
             throw new ArgumentException(nombre);
         }
 
-        // Answers the next file dialog the section opens with this file: a timer ticks inside the dialog's
-        // modal loop, finds Mono's dialog form, writes the name and presses its Open button.
-        static void ElegirFichero(string fichero)
-        {
-            Timer t = new Timer { Interval = 50 };
-            t.Tick += (s, a) =>
-            {
-                Form dialogo = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name == "DialogForm");
-                if (dialogo == null)
-                    return;
-                t.Stop();
-                t.Dispose();
-                FileDialog fd = Campo<FileDialog>(dialogo, "owner");
-                Campo<ComboBox>(fd, "fileNameComboBox").Text = fichero;
-                Campo<Button>(fd, "openSaveButton").PerformClick();
-            };
-            t.Start();
-        }
-
         // An IP firmware image (layout at the top of stubs/PAComun/Utilidades.cs) for this device type and
         // version, written to a temp file with this name.
         string Firmware(string nombre, byte tipo, byte mayor, byte menor)
@@ -214,9 +195,9 @@ namespace Tests
 
             // First load of NX0500, then a newer image replaces it after the question.
             SeleccionarFila(rejilla, 0);
-            ElegirFichero(Firmware("update_NX0500.bin", 5, 2, 5));
+            _Entorno.Ficheros.Enqueue(Firmware("update_NX0500.bin", 5, 2, 5));
             Pulsar(panel, "_Extra1");
-            ElegirFichero(Firmware("update_NX0500.fw", 5, 2, 6));
+            _Entorno.Ficheros.Enqueue(Firmware("update_NX0500.fw", 5, 2, 6));
             Pulsar(panel, "_Extra1");
             Assert.Contains("Preguntar: Se va a sustituir la versión 2.05 del firmware por la versión 2.06. ¿Desea continuar?", PGMessageBox.Mensajes);
             Assert.Equal("2.06", rejilla.Rows[0].Cells["Version"].Value);
@@ -224,7 +205,7 @@ namespace Tests
 
             // A second device type, NX0516.
             SeleccionarFila(rejilla, 5);
-            ElegirFichero(Firmware("update_NX0516.bin", 10, 1, 0));
+            _Entorno.Ficheros.Enqueue(Firmware("update_NX0516.bin", 10, 1, 0));
             Pulsar(panel, "_Extra1");
             Assert.Equal("1.00", rejilla.Rows[5].Cells["Version"].Value);
             using (BDDataContext dc = new BDDataContext())
@@ -257,7 +238,7 @@ namespace Tests
             string fichero = Firmware(nombre, tipo, 2, 5);
             if (tipo == 0)
                 File.WriteAllText(fichero, "no es una imagen");
-            ElegirFichero(fichero);
+            _Entorno.Ficheros.Enqueue(fichero);
             Pulsar(Control<Control>("_PanelFirmware"), "_Extra1");
             Assert.StartsWith(mensaje, PGMessageBox.Mensajes.Single());
             Assert.Empty(_Servidor.De<Eventos.PGEvento_NuevoFirmware>());
