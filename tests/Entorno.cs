@@ -82,4 +82,22 @@ namespace Tests
             FBuscador.AlMostrar = null;
         }
     }
+
+    // Keeps every event the section sends and passes it on to the server stand-in.
+    public class Grabador : IServidorEventos
+    {
+        public readonly List<PGEvento> Eventos = new List<PGEvento>();
+        readonly Servidor.ServidorTelefonia _Servidor = new Servidor.ServidorTelefonia();
+
+        public void EventoRecibido(PGEvento evento, Action<PGEvento> responder)
+        {
+            Eventos.Add(evento);
+            _Servidor.EventoRecibido(evento, responder);
+        }
+
+        public List<T> De<T>()
+        {
+            return Eventos.OfType<T>().ToList();
+        }
+    }
 }

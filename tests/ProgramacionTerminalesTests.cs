@@ -30,22 +30,9 @@ namespace Tests
         const int Nuevo = 0, Eliminar = 2;
 
         readonly Entorno _E = new Entorno();
-        readonly Registro _Servidor = new Registro();
+        readonly Grabador _Servidor = new Grabador();
         readonly string _Carpeta = Path.Combine(Path.GetTempPath(), "progterm" + Guid.NewGuid().ToString("N"));
         List<int> _Ofrecidos;
-
-        /// <summary>Keeps the events sent to the server stand-in, which answers them.</summary>
-        class Registro : IServidorEventos
-        {
-            public readonly List<PGEvento> Eventos = new List<PGEvento>();
-            readonly Servidor.ServidorTelefonia _Servidor = new Servidor.ServidorTelefonia();
-
-            public void EventoRecibido(PGEvento evento, Action<PGEvento> responder)
-            {
-                Eventos.Add(evento);
-                _Servidor.EventoRecibido(evento, responder);
-            }
-        }
 
         public ProgramacionTerminalesTests()
         {

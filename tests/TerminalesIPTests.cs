@@ -44,24 +44,6 @@ namespace Tests
             Directory.Delete(_Carpeta, true);
         }
 
-        // Keeps every event the section sends and passes it on to the server stand-in.
-        class Grabador : IServidorEventos
-        {
-            public readonly List<PGEvento> Eventos = new List<PGEvento>();
-            readonly Servidor.ServidorTelefonia _Servidor = new Servidor.ServidorTelefonia();
-
-            public void EventoRecibido(PGEvento evento, Action<PGEvento> responder)
-            {
-                Eventos.Add(evento);
-                _Servidor.EventoRecibido(evento, responder);
-            }
-
-            public List<T> De<T>()
-            {
-                return Eventos.OfType<T>().ToList();
-            }
-        }
-
         // Device types 5-11, IP terminal types -500 and -516 with the call button -520 under both, and the
         // "Done when" resources: two terminals of -500 (the first with a call button) and one of -516.
         static void Datos()
