@@ -134,6 +134,7 @@ namespace Modulo_Telefonia
             this._GCTipoTerminal.SeparacionCabecera = 13;
             this._GCTipoTerminal.SeparacionVertical = 3;
             this._GCTipoTerminal.SoloLectura = false;
+            this._GCTipoTerminal.ValorCambiado += new PGNucleo.GestorClase.Delegate_ValorCambiado(this._GCTipoTerminal_ValorCambiado);
             // 
             // _GCParamsGlobales
             // 

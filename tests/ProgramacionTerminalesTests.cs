@@ -404,6 +404,17 @@ namespace Tests
             Assert.Contains("FENBENIA", Ultimo());
         }
 
+        [Fact]
+        public void SinTipoDeTerminalNoSePuedenUsarLosParametrosGlobalesNiLaTeleprogramacion()
+        {
+            Form v = Abrir();
+            ComboBox tipos = (ComboBox)typeof(GestorClase.Campo).GetField("Editor", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Gestor(v, "_GCTipoTerminal")["TipoTerminal"]);
+            tipos.SelectedIndex = 0;
+            Assert.False(Gestor(v, "_GCParamsGlobales").Enabled || Gestor(v, "_GCTeleprogramar").Enabled);
+            tipos.SelectedItem = tipos.Items.Cast<ParCombo>().First(p => Equals(p.Valor, (int)Modelo.NX0020));
+            Assert.True(Gestor(v, "_GCParamsGlobales").Enabled && Gestor(v, "_GCTeleprogramar").Enabled);
+        }
+
         // Opens FTeleprogramacion for the type and lets the test drive it.
         void Teleprogramar(Form v, Modelo tipo, Action<PGDialogoModal, FTeleprogramacion, GestorClase> pasos)
         {
