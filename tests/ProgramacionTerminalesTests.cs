@@ -158,7 +158,7 @@ namespace Tests
 
         static byte[] Cifrar(byte[] d)
         {
-            return d.Select((b, i) => (byte)(b ^ (byte)(0xA7 + 31 * i))).ToArray();
+            return d.Select((b, i) => i < 5 ? b : (byte)(b ^ (byte)(0xA7 + 31 * i))).ToArray();
         }
 
         // One S-record: type, address of tamDireccion bytes, data, checksum.
@@ -276,6 +276,15 @@ namespace Tests
                 fw = bd.SAT_Firmwares.Single();
             Assert.Equal("2.06", fw.Version);
             Assert.Null(fw.Overlay);
+
+            // So does an encrypted .bin, stored decrypted.
+            PGMessageBox.Mensajes.Clear();
+            _E.Ficheros.Enqueue(Fichero("cifrado.bin", Cifrar(Imagen(Modelo.NX0020, 2, 7, 40, 0))));
+            Pulsar(v, "_GCFirmware", "CargarFirmware");
+            Assert.StartsWith("Preguntar: ", PGMessageBox.Mensajes[0]);
+            Assert.Contains("2.07", PGMessageBox.Mensajes[0]);
+            using (BDDataContext bd = new BDDataContext())
+                Assert.Equal(Imagen(Modelo.NX0020, 2, 7, 40, 0), bd.SAT_Firmwares.Single().Firmware.ToArray());
 
             ElegirTerminales(2);
             Pulsar(v, "_GCFirmware", "ActualizarFirmware");

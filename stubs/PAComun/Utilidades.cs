@@ -20,8 +20,9 @@
 // "Processing" an image (what is stored in SAT_Firmware.Firmware) drops the overlay: the result
 // is the header (flag cleared, O = 0, checksum of the program alone) followed by the program;
 // the overlay is stored apart (SAT_Firmware.Overlay).
-// Encrypted files (*.fw, and *.bin that fail validation) are the image with every byte i
-// XOR-ed with (0xA7 + 31 * i) mod 256; decrypting applies the same XOR.
+// Encrypted files (*.fw, and *.bin that fail validation) are the image with the magic and the
+// device type (bytes 0-4) in clear and every byte i >= 5 XOR-ed with (0xA7 + 31 * i) mod 256;
+// decrypting applies the same XOR.
 using System;
 using System.IO;
 using System.Text;
@@ -72,8 +73,8 @@ namespace PAComun
 
         public static byte[] DesencriptarFirmwareFenbenia(byte[] datos)
         {
-            byte[] ret = new byte[datos.Length];
-            for (int i = 0; i < datos.Length; i++)
+            byte[] ret = (byte[])datos.Clone();
+            for (int i = 5; i < datos.Length; i++)
                 ret[i] = (byte)(datos[i] ^ (byte)(0xA7 + 31 * i));
             return ret;
         }
