@@ -266,25 +266,20 @@ namespace Tests
                 fw = bd.SAT_Firmwares.Single();
             Assert.Equal("3 2.05 60 8 True", fw.IDTipoTerminal + " " + fw.Version + " " + fw.Firmware.Length + " " + fw.Overlay.Length + " " + fw.FechaCarga.HasValue);
 
-            // An encrypted .fw replaces it after asking.
-            PGMessageBox.Mensajes.Clear();
-            _E.Ficheros.Enqueue(Fichero("nx0020.fw", Cifrar(Imagen(Modelo.NX0020, 2, 6, 40, 0))));
-            Pulsar(v, "_GCFirmware", "CargarFirmware");
-            Assert.StartsWith("Preguntar: ", PGMessageBox.Mensajes[0]);
-            Assert.Contains("2.05", PGMessageBox.Mensajes[0]);
-            using (BDDataContext bd = new BDDataContext())
-                fw = bd.SAT_Firmwares.Single();
-            Assert.Equal("2.06", fw.Version);
-            Assert.Null(fw.Overlay);
-
-            // So does an encrypted .bin, stored decrypted.
-            PGMessageBox.Mensajes.Clear();
-            _E.Ficheros.Enqueue(Fichero("cifrado.bin", Cifrar(Imagen(Modelo.NX0020, 2, 7, 40, 0))));
-            Pulsar(v, "_GCFirmware", "CargarFirmware");
-            Assert.StartsWith("Preguntar: ", PGMessageBox.Mensajes[0]);
-            Assert.Contains("2.07", PGMessageBox.Mensajes[0]);
-            using (BDDataContext bd = new BDDataContext())
-                Assert.Equal(Imagen(Modelo.NX0020, 2, 7, 40, 0), bd.SAT_Firmwares.Single().Firmware.ToArray());
+            // An encrypted .fw, then an encrypted .bin, replace it after asking and are stored decrypted.
+            foreach (var (nombre, menor) in new[] { ("nx0020.fw", 6), ("cifrado.bin", 7) })
+            {
+                PGMessageBox.Mensajes.Clear();
+                _E.Ficheros.Enqueue(Fichero(nombre, Cifrar(Imagen(Modelo.NX0020, 2, (byte)menor, 40, 0))));
+                Pulsar(v, "_GCFirmware", "CargarFirmware");
+                Assert.StartsWith("Preguntar: ", PGMessageBox.Mensajes[0]);
+                Assert.Contains("2.0" + (menor - 1), PGMessageBox.Mensajes[0]);
+                using (BDDataContext bd = new BDDataContext())
+                    fw = bd.SAT_Firmwares.Single();
+                Assert.Equal("2.0" + menor, fw.Version);
+                Assert.Null(fw.Overlay);
+                Assert.Equal(Imagen(Modelo.NX0020, 2, (byte)menor, 40, 0), fw.Firmware.ToArray());
+            }
 
             ElegirTerminales(2);
             Pulsar(v, "_GCFirmware", "ActualizarFirmware");
