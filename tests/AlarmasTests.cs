@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using BD;
 using PAComun;
@@ -54,11 +53,6 @@ namespace Tests
             return r;
         }
 
-        static T Privado<T>(object objeto, string nombre)
-        {
-            return (T)objeto.GetType().GetField(nombre, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objeto);
-        }
-
         static Form Abrir(Entorno e)
         {
             e.Contenedor.MostrarModulo(e.Modulo);
@@ -70,7 +64,7 @@ namespace Tests
         static void Pulsar(Form v, int categoria, string panel, int boton)
         {
             Mostrar(v, categoria);
-            PGControlPanelGestion p = Privado<PGControlPanelGestion>(v, panel);
+            PGControlPanelGestion p = Entorno.Privado<PGControlPanelGestion>(v, panel);
             Button b = (Button)p.Controls.OfType<FlowLayoutPanel>().First().Controls[boton];
             Assert.True(b.Enabled);
             _Fallo = null;
@@ -122,12 +116,12 @@ namespace Tests
         // The rule editor as the dialog shows it: its name field and its actions list.
         static GestorClase Config(PGDialogoModal d)
         {
-            return Privado<GestorClase>(d.Control, "_GCConfig");
+            return Entorno.Privado<GestorClase>(d.Control, "_GCConfig");
         }
 
         static GestorClase.CampoLista Acciones(PGDialogoModal d)
         {
-            return (GestorClase.CampoLista)Privado<GestorClase>(d.Control, "_GCAcciones")["AccionesAlarma"];
+            return (GestorClase.CampoLista)Entorno.Privado<GestorClase>(d.Control, "_GCAcciones")["AccionesAlarma"];
         }
 
         // Adds an action of class T to the rule's actions, filled as the item editor would.
@@ -152,7 +146,7 @@ namespace Tests
                 Sembrar(Regla("Segunda", 7, new AccionAlarma_EnviarAPCCliente { NombrePC = "PC2" }),
                     Regla("Primera", 3, new AccionAlarma_EnviarAPCCliente { NombrePC = "PC1" }));
                 Form v = Abrir(e);
-                DataGridView dgv = Privado<DataGridView>(v, "_DGVReglasAlarma");
+                DataGridView dgv = Entorno.Privado<DataGridView>(v, "_DGVReglasAlarma");
                 Assert.Equal(new[] { "Primera", "Segunda" }, Titulos(dgv));
 
                 // New: a name, a zone and an action.
@@ -194,7 +188,7 @@ namespace Tests
 
                 Assert.Equal(Aviso, Guardar(e));
                 Form r = Abrir(e);
-                Assert.Equal(new[] { "Primera", "Copia", "Tercera" }, Titulos(Privado<DataGridView>(r, "_DGVReglasAlarma")));
+                Assert.Equal(new[] { "Primera", "Copia", "Tercera" }, Titulos(Entorno.Privado<DataGridView>(r, "_DGVReglasAlarma")));
                 using (BDDataContext dc = new BDDataContext())
                 {
                     Assert.Equal(new[] { 1, 2, 3 }, dc.SAT_ReglaAlarmas.OrderBy(x => x.Orden).Select(x => x.Orden).ToArray());
@@ -241,7 +235,7 @@ namespace Tests
                     d.Aceptar();
                 });
                 Pulsar(v, 0, "_PanelReglasAlarma", Nuevo);
-                DataGridView dgv = Privado<DataGridView>(v, "_DGVReglasAlarma");
+                DataGridView dgv = Entorno.Privado<DataGridView>(v, "_DGVReglasAlarma");
                 Assert.Equal(new[] { "Noche", "Consola" }, Titulos(dgv));
                 Assert.Contains("Planta 1", dgv.Rows[1].Cells[0].Value.ToString());
                 Assert.Contains("consola de enfermera 4", dgv.Rows[1].Cells[1].Value.ToString());
@@ -255,7 +249,7 @@ namespace Tests
             {
                 Sembrar();
                 Form v = Abrir(e);
-                DataGridView dgv = Privado<DataGridView>(v, "_DGVReglasCicloVida");
+                DataGridView dgv = Entorno.Privado<DataGridView>(v, "_DGVReglasCicloVida");
 
                 // New: both boxes checked; the resource and zone buttons open the container's search.
                 AlMostrar(d =>
@@ -295,7 +289,7 @@ namespace Tests
                     SAT_ReglaCicloVidaAlarma r = dc.SAT_ReglaCicloVidaAlarmas.Single();
                     Assert.Equal(new object[] { 1, 1, null, null, true, true }, new object[] { r.Orden, r.IDTipoAlarma, r.IDRecurso, r.IDZona, r.Atender, r.Codificar });
                 }
-                Assert.Contains("Llamada", Privado<DataGridView>(Abrir(e), "_DGVReglasCicloVida").Rows[0].Cells[0].Value.ToString());
+                Assert.Contains("Llamada", Entorno.Privado<DataGridView>(Abrir(e), "_DGVReglasCicloVida").Rows[0].Cells[0].Value.ToString());
             }
         }
 
@@ -309,7 +303,7 @@ namespace Tests
                 b.Seleccionar(id);
                 b.Aceptar();
             };
-            ((Button)typeof(GestorClase.Campo).GetField("Editor", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(g[campo])).PerformClick();
+            Entorno.Privado<Button>(g[campo], "Editor", typeof(GestorClase.Campo)).PerformClick();
             FBuscador.AlMostrar = null;
             Assert.Equal(id, g[campo].Valor);
         }
@@ -321,7 +315,7 @@ namespace Tests
             {
                 Sembrar();
                 Form v = Abrir(e);
-                DataGridView dgv = Privado<DataGridView>(v, "_DGV_TipoAlarma");
+                DataGridView dgv = Entorno.Privado<DataGridView>(v, "_DGV_TipoAlarma");
                 Func<string[]> nombres = () => dgv.Rows.Cast<DataGridViewRow>().Select(f => (string)f.Cells[0].Value).ToArray();
                 Assert.Equal(new[] { "Llamada", "Presencia", "Averia" }, nombres());
                 Mostrar(v, 1);
@@ -336,7 +330,7 @@ namespace Tests
                 Assert.Equal(Aviso, Guardar(e));
                 using (BDDataContext dc = new BDDataContext())
                     Assert.Equal(new[] { "Averia", "Presencia", "Llamada" }, dc.SBA_TipoAlarmas.OrderBy(x => x.Prioridad).Select(x => x.Nombre).ToArray());
-                Assert.Equal("Averia", Privado<DataGridView>(Abrir(e), "_DGV_TipoAlarma").Rows[0].Cells[0].Value);
+                Assert.Equal("Averia", Entorno.Privado<DataGridView>(Abrir(e), "_DGV_TipoAlarma").Rows[0].Cells[0].Value);
             }
         }
 
@@ -369,7 +363,7 @@ namespace Tests
                 Sembrar();
                 Form v = Abrir(e);
                 Mostrar(v, 3);
-                GestorClase g = Privado<GestorClase>(v, "_GCLucesPasillo");
+                GestorClase g = Entorno.Privado<GestorClase>(v, "_GCLucesPasillo");
                 Assert.Equal(30m, Convert.ToDecimal(g["TiempoApagado"].Valor));
                 g["TiempoApagado"].Valor = 120;
                 g["ParpadearConUrgente"].Valor = true;
@@ -382,7 +376,7 @@ namespace Tests
                     Assert.Equal(new object[] { 120, true }, new object[] { luz.AccionesLuz.TiempoApagado, luz.AccionesLuz.ParpadearConUrgente });
                     Assert.Null(dc.REC_Recursos.Single(x => x.ID == 1).Configuracion);
                 }
-                Assert.Equal(120m, Convert.ToDecimal(Privado<GestorClase>(Abrir(e), "_GCLucesPasillo")["TiempoApagado"].Valor));
+                Assert.Equal(120m, Convert.ToDecimal(Entorno.Privado<GestorClase>(Abrir(e), "_GCLucesPasillo")["TiempoApagado"].Valor));
             }
         }
 
@@ -409,8 +403,8 @@ namespace Tests
                 Func<bool> eliminar = () =>
                 {
                     Form v = Abrir(e);
-                    Seleccionar(Privado<DataGridView>(v, "_DGVReglasAlarma"), 0);
-                    return Privado<PGControlPanelGestion>(v, "_PanelReglasAlarma").Controls.OfType<FlowLayoutPanel>().First().Controls[Eliminar].Enabled;
+                    Seleccionar(Entorno.Privado<DataGridView>(v, "_DGVReglasAlarma"), 0);
+                    return Entorno.Privado<PGControlPanelGestion>(v, "_PanelReglasAlarma").Controls.OfType<FlowLayoutPanel>().First().Controls[Eliminar].Enabled;
                 };
                 Assert.True(eliminar());
                 e.Contenedor.Sesion.PermisoApartado[e.Contenedor.Sesion.Apartados.Single(a => a.ID == 9002)].Eliminar = false;

@@ -412,7 +412,7 @@ namespace Tests
         public void SinTipoDeTerminalNoSePuedenUsarLosParametrosGlobalesNiLaTeleprogramacion()
         {
             Form v = Abrir();
-            ComboBox tipos = (ComboBox)typeof(GestorClase.Campo).GetField("Editor", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Gestor(v, "_GCTipoTerminal")["TipoTerminal"]);
+            ComboBox tipos = Entorno.Privado<ComboBox>(Gestor(v, "_GCTipoTerminal")["TipoTerminal"], "Editor", typeof(GestorClase.Campo));
             tipos.SelectedIndex = 0;
             Assert.False(Gestor(v, "_GCParamsGlobales").Enabled || Gestor(v, "_GCTeleprogramar").Enabled);
             tipos.SelectedItem = tipos.Items.Cast<ParCombo>().First(p => Equals(p.Valor, (int)Modelo.NX0020));
