@@ -130,9 +130,9 @@ namespace Modulo_Telefonia
                 }
 
                 // Events are sent for every outcome that reaches here, including option 0 when no
-                // configuration existed, and they go out before the changes are saved.
-                EnviarEventosRecursosGrupos(grupo);
+                // configuration existed, and they go out after the changes are saved.
                 bd.SubmitChanges();
+                EnviarEventosRecursosGrupos(grupo);
             }
         }
 

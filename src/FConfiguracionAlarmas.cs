@@ -113,6 +113,9 @@ namespace Modulo_Telefonia
                 (_DGV_TipoAlarma.Rows[i].Tag as SBA_TipoAlarma).Prioridad = i+1;
             }
 
+            // Without the module row there is no corridor-light part to read back.
+            if (_Modulo == null)
+                return;
 
             _GCLucesPasillo.LeerDatosDeControles();
             // The module configuration is written when the corridor-light fields changed, or when
@@ -203,13 +206,14 @@ namespace Modulo_Telefonia
             // tracked by this one context until Guardar.
             Cargar();
             bool v = false;
-            // The delete button is enabled only when the session has delete permission on this
-            // section. If the section is not in the session, it stays disabled.
+            // The delete buttons are enabled only when the session has delete permission on this
+            // section. If the section is not in the session, they stay disabled.
             var p = ContenedorCliente.Sesion.Apartados.FirstOrDefault(a => a.ID == 9002);
             if( p != null )
                 v = ContenedorCliente.Sesion.PermisoApartado[p].Eliminar;
 
             _PanelReglasAlarma.BotonEliminarEnabled = v;
+            _PanelReglasCicloVida.BotonEliminarEnabled = v;
         }       
 
         #endregion
@@ -335,7 +339,17 @@ namespace Modulo_Telefonia
 
             dgvr.Cells[Col_Info.Name].Value = texto;
 
-            ConfiguracionAccionesAlarma conf = regla.LeerConfiguracion();
+            ConfiguracionAccionesAlarma conf;
+            try
+            {
+                conf = regla.LeerConfiguracion();
+            }
+            catch (Exception ex)
+            {
+                // Unreadable actions are shown as their error and left as stored.
+                dgvr.Cells[Col_Acciones.Name].Value = new PGTextoCompuesto(Properties.Resources.ApartadoSistemaAlarmas_Acciones, Properties.Resources.ApartadoSistemaAlarmas_ErrorEnRegla + ex.Message);
+                return;
+            }
             // A rule without stored actions gets an empty action configuration written to it, so
             // every listed rule has one.
             if (conf == null)

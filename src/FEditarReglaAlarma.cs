@@ -75,9 +75,9 @@ namespace Modulo_Telefonia
                 return false;
             }
 
-            // Checks run in order and stop at the first failure. A rule with no actions is
-            // rejected before the action-specific checks run.
-            if ((_ObjetoAcciones.Objeto as ConfiguracionAccionesAlarma).AccionesAlarma.Count == 0)
+            // Checks run in order and stop at the first failure. A rule with no actions, or whose
+            // actions could not be read, is rejected before the action-specific checks run.
+            if (_ObjetoAcciones == null || (_ObjetoAcciones.Objeto as ConfiguracionAccionesAlarma).AccionesAlarma.Count == 0)
             {
                 PGMessageBox.Avisar(Properties.Resources.ApartadoSistemaAlarmas_ErrorReglaSinAcciones, Properties.Resources.ApartadoSistemaAlarmas_GestionReglas);
                 return false;
@@ -180,14 +180,16 @@ namespace Modulo_Telefonia
             try
             {
                 // A rule with no stored configuration starts from a new empty instance. If reading
-                // throws, _ObjetoAcciones becomes null and the actions panel is bound to nothing.
+                // throws, the error is shown, _ObjetoAcciones becomes null and the actions panel is
+                // bound to nothing.
                 objetoAcciones = _Regla.LeerConfiguracion();
                 if (objetoAcciones == null)
                     objetoAcciones = (ConfiguracionAccionesAlarma)PGObjetoSerializableXML.CrearInstancia("ConfiguracionAccionesAlarma");
                 _ObjetoAcciones = new OrigenDatos_Objeto(objetoAcciones.GetType(), objetoAcciones);
 
-            } catch (Exception)
+            } catch (Exception ex)
             {
+                PGMessageBox.Avisar(Properties.Resources.ApartadoSistemaAlarmas_ErrorEnRegla + ex.Message, Properties.Resources.ApartadoSistemaAlarmas_GestionReglas);
                 objetoAcciones = null;
                 _ObjetoAcciones = null;
             }

@@ -129,8 +129,12 @@ namespace Tests
                     b.Seleccionar(1);
                     b.Aceptar();
                 };
+                // Each resource is announced once the group's configuration is saved.
+                List<bool> guardada = new List<bool>();
+                e.Contenedor.ServidorEventos = new Grabador { AlRecibir = ev => guardada.Add(Configuracion(1) != null) };
                 int preseleccionada;
                 List<string> lineas = Ejecutar(e, null, 1, gc => gc["AtiendeAlarmas"].Valor = false, out preseleccionada);
+                Assert.Equal(new[] { true, true, true }, guardada);
 
                 Assert.Equal(0, preseleccionada);
                 ConfiguracionGrupoTrabajador c = Configuracion(1);

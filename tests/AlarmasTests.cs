@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using BD;
 using PAComun;
 using PAComun.ConfiguracionRecursosXML;
@@ -334,6 +335,49 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void SinLaFilaDelModuloSeGuardanLasPrioridades()
+        {
+            using (Entorno e = new Entorno())
+            {
+                Sembrar();
+                using (BDDataContext dc = new BDDataContext())
+                {
+                    dc.PGT_Modulos.DeleteOnSubmit(dc.PGT_Modulos.Single());
+                    dc.SubmitChanges();
+                }
+                Form v = Abrir(e);
+                Assert.Equal("Avisar: No se ha encontrado el módulo en la base de datos", PGMessageBox.Mensajes.Last());
+                Mostrar(v, 1);
+                Seleccionar(Entorno.Privado<DataGridView>(v, "_DGV_TipoAlarma"), 2);
+                Pulsar(v, 1, "_PanelTipoAlarma", Subir);
+                Assert.Equal(Aviso, Guardar(e));
+                using (BDDataContext dc = new BDDataContext())
+                    Assert.Equal(new[] { "Llamada", "Averia", "Presencia" }, dc.SBA_TipoAlarmas.OrderBy(x => x.Prioridad).Select(x => x.Nombre).ToArray());
+            }
+        }
+
+        [Fact]
+        public void UnaReglaDeAccionesIlegiblesSeMuestraYElEditorAvisaYLaRechaza()
+        {
+            using (Entorno e = new Entorno())
+            {
+                Sembrar(new SAT_ReglaAlarma { Nombre = "Rota", Orden = 1, Configuracion = new XElement("Otra") });
+                Form v = Abrir(e);
+                DataGridView dgv = Entorno.Privado<DataGridView>(v, "_DGVReglasAlarma");
+                Assert.Contains("Error en la regla", dgv.Rows[0].Cells[1].Value.ToString());
+                Seleccionar(dgv, 0);
+                AlMostrar(d =>
+                {
+                    Assert.StartsWith("Avisar: Error en la regla", PGMessageBox.Mensajes.Last());
+                    d.Aceptar();
+                    Assert.Equal("Avisar: La regla no tiene ninguna acción asociada", PGMessageBox.Mensajes.Last());
+                    d.Cancelar();
+                });
+                Pulsar(v, 0, "_PanelReglasAlarma", Editar);
+            }
+        }
+
         const string Aviso = "Servidor: PAEvento_NotificacionCambio Tipo=ConfigSistemaAlarmas";
 
         // Saves through the container; what the server stand-in printed meanwhile.
@@ -400,15 +444,15 @@ namespace Tests
             using (Entorno e = new Entorno())
             {
                 Sembrar(Regla("Noche", 1, new AccionAlarma_EnviarAPCCliente { NombrePC = "PC1" }));
-                Func<bool> eliminar = () =>
+                Func<string, bool> eliminar = panel =>
                 {
                     Form v = Abrir(e);
                     Seleccionar(Entorno.Privado<DataGridView>(v, "_DGVReglasAlarma"), 0);
-                    return Entorno.Privado<PGControlPanelGestion>(v, "_PanelReglasAlarma").Controls.OfType<FlowLayoutPanel>().First().Controls[Eliminar].Enabled;
+                    return Entorno.Privado<PGControlPanelGestion>(v, panel).Controls.OfType<FlowLayoutPanel>().First().Controls[Eliminar].Enabled;
                 };
-                Assert.True(eliminar());
+                Assert.True(eliminar("_PanelReglasAlarma") && eliminar("_PanelReglasCicloVida"));
                 e.Contenedor.Sesion.PermisoApartado[e.Contenedor.Sesion.Apartados.Single(a => a.ID == 9002)].Eliminar = false;
-                Assert.False(eliminar());
+                Assert.False(eliminar("_PanelReglasAlarma") || eliminar("_PanelReglasCicloVida"));
             }
         }
     }

@@ -87,11 +87,13 @@ namespace Tests
     public class Grabador : IServidorEventos
     {
         public readonly List<PGEvento> Eventos = new List<PGEvento>();
+        public Action<PGEvento> AlRecibir = evento => { };
         readonly Servidor.ServidorTelefonia _Servidor = new Servidor.ServidorTelefonia();
 
         public void EventoRecibido(PGEvento evento, Action<PGEvento> responder)
         {
             Eventos.Add(evento);
+            AlRecibir(evento);
             _Servidor.EventoRecibido(evento, responder);
         }
 
