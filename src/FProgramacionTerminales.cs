@@ -27,6 +27,7 @@ namespace Modulo_Telefonia
         private BDDataContext _DC;
         private List<ParCombo> _ParesTipoTerminal;
         private List<ParCombo> _ParesTipoPerifericos;
+        private bool _PermisoEliminar;
 
         /// <summary>
         /// 
@@ -426,7 +427,7 @@ namespace Modulo_Telefonia
             //Miramos los permisos para el apartado
             PGApartado apartado = ContenedorCliente.Sesion.Apartados.FirstOrDefault(a => a.ID == 9001);
             if (apartado != null)
-                _PanelEstado.BotonEliminarEnabled = ContenedorCliente.Sesion.PermisoApartado[apartado].Eliminar;
+                _PermisoEliminar = ContenedorCliente.Sesion.PermisoApartado[apartado].Eliminar;
 
             _PanelEstado.BotonEliminarEnabled = false;
         }
@@ -1000,13 +1001,13 @@ namespace Modulo_Telefonia
                         List<Configuracion.ParConfig> datos;
                         try
                         {
-                            // A file that cannot be deserialised becomes an empty list, so nothing
-                            // is saved and the success message is still shown.
+                            // A file that cannot be deserialised is reported and nothing is saved.
                             datos = (List<Configuracion.ParConfig>)PGObjetoSerializableXML.DeserializarFichero(typeof(List<Configuracion.ParConfig>), fd.FileName);
                         }
-                        catch
+                        catch (Exception ex)
                         {
-                            datos = new List<Configuracion.ParConfig>();
+                            PGMessageBox.Avisar(Properties.Resources.ApartadoTeleprogramacion_ErrorCargandoFichero + ex.Message, Properties.Resources.ApartadoTeleprogramacion_CargarParametrosGlobales);
+                            return;
                         }
 
                         BDDataContext bd = new BDDataContext();
@@ -1511,15 +1512,15 @@ namespace Modulo_Telefonia
         {
             foreach (DataGridViewRow row in _DGVEstado.SelectedRows)
             {
-                // Delete stays enabled only while every selected row is eliminable; a single
-                // blocking row disables it.
+                // Delete stays enabled only while every selected row is eliminable and the session
+                // may delete in this section; a single blocking row disables it.
                 if (row.Tag != null && (bool)row.Cells[Col_Eliminable.Name].Value == false)
                 {
                     _PanelEstado.BotonEliminarEnabled = false;
                     return;
                 }
             }
-            _PanelEstado.BotonEliminarEnabled = true;
+            _PanelEstado.BotonEliminarEnabled = _PermisoEliminar;
         }
 
 		private void EscribirEstado(DataGridViewCell celda, string estado)
@@ -1565,9 +1566,9 @@ namespace Modulo_Telefonia
                         || (row.Tag as RespuestaEstadoFirmware.EstadoFirmware).IDTerminal != (ev as RespuestaEliminarActualizacionFirmware).IDTerminal) continue;
 
                     filas.Add(row.Index);
-                    // Firmware, peripheral and data flash rows are unique per terminal, so the
-                    // first match ends the scan; teleprogramming rows are keyed by terminal and
-                    // parameter and may repeat with different values, so that branch keeps
+                    // Firmware and data flash rows are unique per terminal, so the first match
+                    // ends the scan; peripheral rows are keyed by terminal and peripheral type and
+                    // teleprogramming rows by terminal and parameter, so those branches keep
                     // collecting.
                     break;
                 }
@@ -1587,7 +1588,6 @@ namespace Modulo_Telefonia
                         || (row.Tag as RespuestaEstadoFirmwarePeriferico.EstadoFirmwarePeriferico).IDTerminal != (ev as RespuestaEliminarActualizacionFirmwarePeriferico).IDTerminal) continue;
 
                     filas.Add(row.Index);
-                    break;
                 }
                 else if (ev is RespuestaEliminarActualizacionDataFlash)
                 {

@@ -252,6 +252,15 @@ namespace Tests
             Assert.Equal(new object[] { false, true, true, false, true, true, false, true }, dgv.Rows.Cast<DataGridViewRow>().Select(f => f.Cells["Col_Eliminable"].Value));
             Pulsar(Entorno.Privado<PGControlPanelGestion>(v, "_PanelEstado"), Nuevo);
             Assert.Equal(new[] { 1, 2, 4, 5, 7 }, dgv.SelectedRows.Cast<DataGridViewRow>().Select(f => f.Index).OrderBy(i => i));
+            Func<bool> eliminar = () => Entorno.Privado<PGControlPanelGestion>(v, "_PanelEstado").Controls.OfType<FlowLayoutPanel>().First().Controls[Eliminar].Enabled;
+            Assert.True(eliminar());
+
+            // Without delete permission on the section, selecting eliminable rows leaves delete disabled.
+            _E.Contenedor.Sesion.PermisoApartado[_E.Contenedor.Sesion.Apartados.Single(a => a.ID == 9001)].Eliminar = false;
+            v = Abrir();
+            ((PGIReceptorEventos)v).ProcesarEvento(r);
+            Pulsar(Entorno.Privado<PGControlPanelGestion>(v, "_PanelEstado"), Nuevo);
+            Assert.False(eliminar());
         }
 
         [Fact]
@@ -384,6 +393,10 @@ namespace Tests
             Assert.StartsWith("Informar: ", Ultimo());
             using (BDDataContext bd = new BDDataContext())
                 Assert.Equal(new[] { "3:300=90", "3:401=2" }, bd.SAT_ParametroGlobals.OrderBy(x => x.IDParametro).Select(x => x.IDTipoTerminal + ":" + x.IDParametro + "=" + x.Valor));
+            // A file that is not a parameters file is reported, not loaded.
+            _E.Ficheros.Enqueue(Fichero("roto.xcfg", Encoding.ASCII.GetBytes("no es un fichero de parámetros")));
+            Pulsar(v, "_GCParamsGlobales", "CargarParamsGlobales");
+            Assert.StartsWith("Avisar: Error cargando el fichero: ", Ultimo());
 
             GestorClase editor = null;
             PGDialogoModal.AlMostrar = d =>
