@@ -491,7 +491,7 @@ namespace Modulo_Telefonia
                     if (fd.ShowDialog() == DialogResult.OK)
                     {
                         byte[] firmware;
-                        using (FileStream fs = new FileStream(fd.FileName, FileMode.Open))
+                        using (FileStream fs = new FileStream(fd.FileName, FileMode.Open, FileAccess.Read))
                         {
                             byte[] bs = new byte[fs.Length];
                             fs.Read(bs, 0, (int)fs.Length);
@@ -675,7 +675,7 @@ namespace Modulo_Telefonia
                     if (fd.ShowDialog() == DialogResult.OK)
                     {
                         byte[] firmware;
-                        using (FileStream fs = new FileStream(fd.FileName, FileMode.Open))
+                        using (FileStream fs = new FileStream(fd.FileName, FileMode.Open, FileAccess.Read))
                         {
                             byte[] bs = new byte[fs.Length];
                             fs.Read(bs, 0, (int)fs.Length);

@@ -135,9 +135,8 @@ namespace Modulo_Telefonia
 
                     foreach (var r in (from x in dc.REC_Recursos where x.IDTipoRecurso == idTipoRecurso select x).ToList())
                     {
-                        // Needs a parent resource as well as a zone, because its serial is read
-                        // with no null check.
-                        if (r.PLA_Zona != null)
+                        // Needs a parent resource as well as a zone, because its serial is shown.
+                        if (r.PLA_Zona != null && r.IDRecursoPadreREC_Recurso != null)
 
                             lista.Add(new RecursoTeleprogramar(r.ID, r.NSerie, r.REC_TipoRecurso.Referencia, null, null, r.PLA_Zona.Nombre, r.IDRecursoPadreREC_Recurso.NSerie));
                     }
@@ -327,7 +326,7 @@ namespace Modulo_Telefonia
                         PGMessageBox.Avisar("El fichero de firmware seleccionado no se puede cargar en los dispositivos del tipo que ha seleccionado en la lista");
                         return;
                     }
-                    using (FileStream fs = new FileStream(ofd.FileName, FileMode.Open))
+                    using (FileStream fs = new FileStream(ofd.FileName, FileMode.Open, FileAccess.Read))
                     {
                         byte[] firmwareBin = new byte[fs.Length];
                         // The file is read with a single Read call into a buffer the size of the
@@ -1014,11 +1013,26 @@ namespace Modulo_Telefonia
                     var fAtrParam = (GestorClase.TagParametroAttribute)PGUtilidades.DarAtributo(p, "TagParametro");
                     if (fAtrParam != null)
                     {
+                        // A nested class with its own tag is walked into with that tag, as it is
+                        // listed.
+                        if (p.PropertyType.IsClass && !p.PropertyType.FullName.StartsWith("System."))
+                        {
+                            if (EscribirParamEnConfig(p.GetValue(tipo, null), param, valor, fAtrParam.Tag))
+                                return true;
+                            continue;
+                        }
                         if ((int)param != (int)fAtrParam.Tag)
                             continue;
 
                         SetPropertyValue(tipo, p, valor);
                         return true;
+                    }
+                    else if (PGUtilidades.DarAtributo(p, "Programable") is GestorClase.ProgramableAttribute)
+                    {
+                        // A Programable nested class keeps the tag it is in.
+                        if (p.PropertyType.IsClass && !p.PropertyType.FullName.StartsWith("System.")
+                            && EscribirParamEnConfig(p.GetValue(tipo, null), param, valor, tagPrecendente))
+                            return true;
                     }
                     else
                     {

@@ -246,6 +246,12 @@ namespace Tests
             Assert.True(Leer<TerminalIP_500>(2).ManosLibres);
 
             // A chosen peripheral, by the path of its parameter.
+            // A call button with a zone and no terminal is not offered.
+            using (BDDataContext dc = new BDDataContext())
+            {
+                Recurso(dc, 5, -520, "SUELTO", new PulsadorIP(), null);
+                dc.SubmitChanges();
+            }
             Control<RadioButton>("_RBSeleccionar").Checked = true;
             Elegir(Control<ComboBox>("_CBTipoDisp"), "Pulsador IP");
             Assert.Equal(new[] { 4 }, Añadir("_PanelPerifericos", 4));
@@ -290,6 +296,12 @@ namespace Tests
             Assert.Equal("Error escribiendo la configuración del terminal IPC", Control<Label>("_Errores").Text);
             Assert.Equal("Avisar: Se han producido errores durante el proceso de teleprogramación. Revise la lista de errores", PGMessageBox.Mensajes.Last());
             Assert.Single(_Servidor.De<PAEvento_RecursoModificado>());
+
+            // Inside a nested class with a tag of its own, and in a Programable class within it.
+            Teleprogramar("Terminal IP 516", "(0031) Pantalla - Contraste", "4");
+            Teleprogramar("Terminal IP 516", "(0032) Pantalla - Reloj - Formato 24 h", "Sí");
+            Assert.Equal(4, Leer<TerminalIP_516>(3).Pantalla.Contraste);
+            Assert.True(Leer<TerminalIP_516>(3).Pantalla.Reloj.Formato24);
         }
 
         [Fact]

@@ -131,6 +131,7 @@ namespace PAComun.ConfiguracionRecursosXML
         public TerminalIP_516()
         {
             Brillo = 80;
+            Pantalla = new PantallaIP();
         }
 
         int _Brillo;
@@ -151,6 +152,37 @@ namespace PAComun.ConfiguracionRecursosXML
         [DisplayName("Mostrar hora")]
         [GestorClase.TagParametro(21)]
         public bool MostrarHora { get; set; }
+
+        [DisplayName("Pantalla")]
+        [GestorClase.TagParametro(30)]
+        public PantallaIP Pantalla { get; set; }
+    }
+
+    /// <summary>
+    /// Display settings of the IP terminal with display: a class with its own tag (30 + offsets),
+    /// holding a Programable class whose tags follow on from it.
+    /// </summary>
+    public class PantallaIP
+    {
+        public PantallaIP()
+        {
+            Reloj = new RelojPantallaIP();
+        }
+
+        [DisplayName("Contraste")]
+        [GestorClase.TagOffsetParametro(1)]
+        public int Contraste { get; set; }
+
+        [DisplayName("Reloj")]
+        [GestorClase.Programable]
+        public RelojPantallaIP Reloj { get; set; }
+    }
+
+    public class RelojPantallaIP
+    {
+        [DisplayName("Formato 24 h")]
+        [GestorClase.TagOffsetParametro(2)]
+        public bool Formato24 { get; set; }
     }
 
     /// <summary>
