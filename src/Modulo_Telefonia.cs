@@ -170,8 +170,9 @@ namespace Modulo_Telefonia
 
                 Buscador.CamposBusqueda.Add(new PGCampoBusqueda_ComboBox("IDRecurso", Properties.Resources.Modulo_Telefonia_Terminal, null, PGCampoBusqueda.TipoOperadorCampoBusqueda.Igual, "SELECT REC_Recurso.ID,ISNULL(REC_Recurso.Descripcion,'') + ' (' + ISNULL(PLA_Zona.Nombre,'') + ')' AS Descripcion FROM REC_Recurso LEFT OUTER JOIN PLA_Zona on REC_Recurso.IDZona=PLA_Zona.ID WHERE IDTipoRecurso=" + PAEnumTiposRecurso.Telefono.GetHashCode(), "ID", "Descripcion"));
                 // The query starts from REC_Recurso with a LEFT JOIN to the download table, so
-                // phones that never downloaded still show, with an empty FechaUltimaDescarga.
-                Buscador.VistaSQL = "SELECT SAT_TerminalUltimaDescarga.IDRecurso,REC_Recurso.Descripcion AS NombreTerminal,PLA_Zona.Nombre as Habitacion,FechaUltimaDescarga FROM REC_Recurso LEFT OUTER JOIN PLA_Zona ON REC_Recurso.IDZona = PLA_Zona.ID LEFT OUTER JOIN SAT_TerminalUltimaDescarga ON SAT_TerminalUltimaDescarga.IDRecurso = REC_Recurso.ID WHERE REC_Recurso.IDTipoRecurso = " + PAEnumTiposRecurso.Telefono.GetHashCode();
+                // phones that never downloaded still show, with their own ID and an empty
+                // FechaUltimaDescarga.
+                Buscador.VistaSQL = "SELECT REC_Recurso.ID AS IDRecurso,REC_Recurso.Descripcion AS NombreTerminal,PLA_Zona.Nombre as Habitacion,FechaUltimaDescarga FROM REC_Recurso LEFT OUTER JOIN PLA_Zona ON REC_Recurso.IDZona = PLA_Zona.ID LEFT OUTER JOIN SAT_TerminalUltimaDescarga ON SAT_TerminalUltimaDescarga.IDRecurso = REC_Recurso.ID WHERE REC_Recurso.IDTipoRecurso = " + PAEnumTiposRecurso.Telefono.GetHashCode();
 
                 ret.Add(Vista);
 
