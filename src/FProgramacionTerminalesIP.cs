@@ -1027,11 +1027,11 @@ namespace Modulo_Telefonia
                         SetPropertyValue(tipo, p, valor);
                         return true;
                     }
-                    else if (PGUtilidades.DarAtributo(p, "Programable") is GestorClase.ProgramableAttribute)
+                    else if (PGUtilidades.DarAtributo(p, "Programable") is GestorClase.ProgramableAttribute
+                        && p.PropertyType.IsClass && !p.PropertyType.FullName.StartsWith("System."))
                     {
                         // A Programable nested class keeps the tag it is in.
-                        if (p.PropertyType.IsClass && !p.PropertyType.FullName.StartsWith("System.")
-                            && EscribirParamEnConfig(p.GetValue(tipo, null), param, valor, tagPrecendente))
+                        if (EscribirParamEnConfig(p.GetValue(tipo, null), param, valor, tagPrecendente))
                             return true;
                     }
                     else
