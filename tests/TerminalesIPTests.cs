@@ -245,8 +245,8 @@ namespace Tests
             Assert.True(Leer<TerminalIP_500>(1).ManosLibres);
             Assert.True(Leer<TerminalIP_500>(2).ManosLibres);
 
-            // A chosen peripheral, by the path of its parameter.
-            // A call button with a zone and no terminal is not offered.
+            // A chosen peripheral, by the path of its parameter; a call button with a zone and no terminal is
+            // not offered.
             using (BDDataContext dc = new BDDataContext())
             {
                 Recurso(dc, 5, -520, "SUELTO", new PulsadorIP(), null);
