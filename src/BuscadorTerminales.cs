@@ -109,7 +109,7 @@ namespace Modulo_Telefonia
 
 			configBuscador.CamposBusqueda.Add
 			(
-				PGCampoBusqueda.InsertarDescripcion(new PGCampoBusqueda_Cadena("NSerie", Properties.Resources.ApartadoTeleprogramacion_NSerie, ""), Properties.Resources.BuscadorTerminales_IntroduzcaElNpmeroDeSerieOUnaParteDelTerminal)
+				PGCampoBusqueda.InsertarDescripcion(new PGCampoBusqueda_Cadena("NSerie", Properties.Resources.ApartadoTeleprogramacion_NSerie, ""), Properties.Resources.BuscadorTerminales_IntroduzcaElNumeroDeSerieOUnaParteDelTerminal)
 			);
 
 			configBuscador.CamposBusqueda.Add

@@ -613,7 +613,7 @@ namespace Modulo_Telefonia
                 var terminales_tipo = ListaTerminalesInstaladosTipo(bd, tipo);
                 if (terminales_tipo.Count == 0)
                 {
-                    PGMessageBox.Avisar(Properties.Resources.FProgramacionTerminales_NoHayNingpnTerminalInstaladoDelTipoSeleccionadoNoSeRealizaraNingunaTeleprogramacion, Properties.Resources.ApartadoTeleprogramacion_ActualizacionFirmwarePerifericos);
+                    PGMessageBox.Avisar(Properties.Resources.FProgramacionTerminales_NoHayNingunTerminalInstaladoDelTipoSeleccionadoNoSeRealizaraNingunaTeleprogramacion, Properties.Resources.ApartadoTeleprogramacion_ActualizacionFirmwarePerifericos);
                     return;
                 }
 
@@ -629,7 +629,7 @@ namespace Modulo_Telefonia
                     if (dialogo.Mostrar(Properties.Resources.ApartadoTeleprogramacion_ListaTerminalesTelep, Properties.Resources.ApartadoTeleprogramacion_ListaTerminalesActualizar, buscador))
                     {
                         if (buscador.ListaTerminalesAActualizar.Count == 0)
-                            PGMessageBox.Avisar(Properties.Resources.FProgramacionTerminales_NoHaSeleccionadoNingpnTerminal, Properties.Resources.ApartadoTeleprogramacion_ActualizacionFirmwarePerifericos);
+                            PGMessageBox.Avisar(Properties.Resources.FProgramacionTerminales_NoHaSeleccionadoNingunTerminal, Properties.Resources.ApartadoTeleprogramacion_ActualizacionFirmwarePerifericos);
                         else
                         {
                             ActualizarFirmware ev = new ActualizarFirmware();
@@ -730,7 +730,7 @@ namespace Modulo_Telefonia
                 var terminales_tipo = ListaTerminalesInstaladosTipo(bd, tipo);
                 if (terminales_tipo.Count == 0)
                 {
-                    PGMessageBox.Avisar(Properties.Resources.FProgramacionTerminales_NoHayNingpnTerminalInstaladoDelTipoSeleccionadoNoSeRealizaraLaActualizacionDeDataFlash, Properties.Resources.ApartadoTeleprogramacion_ActualizacionDataFlashTerminales);
+                    PGMessageBox.Avisar(Properties.Resources.FProgramacionTerminales_NoHayNingunTerminalInstaladoDelTipoSeleccionadoNoSeRealizaraLaActualizacionDeDataFlash, Properties.Resources.ApartadoTeleprogramacion_ActualizacionDataFlashTerminales);
                     return;
                 }
 
@@ -743,7 +743,7 @@ namespace Modulo_Telefonia
                     if (dialogo.Mostrar(Properties.Resources.ApartadoTeleprogramacion_ListaTerminalesTelep, Properties.Resources.ApartadoTeleprogramacion_ListaTerminalesActualizar, buscador))
                     {
                         if (buscador.ListaTerminalesAActualizar.Count == 0)
-                            PGMessageBox.Avisar(Properties.Resources.FProgramacionTerminales_NoHaSeleccionadoNingpnTerminal, Properties.Resources.ApartadoTeleprogramacion_ActualizacionDataFlashTerminales);
+                            PGMessageBox.Avisar(Properties.Resources.FProgramacionTerminales_NoHaSeleccionadoNingunTerminal, Properties.Resources.ApartadoTeleprogramacion_ActualizacionDataFlashTerminales);
                         else
                         {
                             ActualizarDataFlash ev = new ActualizarDataFlash();
@@ -904,7 +904,7 @@ namespace Modulo_Telefonia
 
                 if (terminales_tipo.Count == 0)
                 {
-                    PGMessageBox.Avisar(Properties.Resources.FProgramacionTerminales_NoHayNingpnTerminalInstaladoYConElTipoDePerifericoSeleccionadoNoSeRealizaraNingunaTeleprogramacion, Properties.Resources.ApartadoTeleprogramacion_ActualizacionFirmwarePerifericos);
+                    PGMessageBox.Avisar(Properties.Resources.FProgramacionTerminales_NoHayNingunTerminalInstaladoYConElTipoDePerifericoSeleccionadoNoSeRealizaraNingunaTeleprogramacion, Properties.Resources.ApartadoTeleprogramacion_ActualizacionFirmwarePerifericos);
                     return;
                 }
 
@@ -917,7 +917,7 @@ namespace Modulo_Telefonia
                     if (dialogo.Mostrar(Properties.Resources.ApartadoTeleprogramacion_ListaTerminalesTelep, Properties.Resources.ApartadoTeleprogramacion_ListaTerminalesActualizar, buscador))
                     {
                         if (buscador.ListaTerminalesAActualizar.Count == 0)
-                            PGMessageBox.Avisar(Properties.Resources.FProgramacionTerminales_NoHaSeleccionadoNingpnTerminal, Properties.Resources.ApartadoTeleprogramacion_ActualizacionFirmwarePerifericos);                        
+                            PGMessageBox.Avisar(Properties.Resources.FProgramacionTerminales_NoHaSeleccionadoNingunTerminal, Properties.Resources.ApartadoTeleprogramacion_ActualizacionFirmwarePerifericos);                        
 						else
                         {
                             ActualizarFirmwarePeriferico ev = new ActualizarFirmwarePeriferico();
@@ -1264,7 +1264,7 @@ namespace Modulo_Telefonia
             var terminales_tipo = ListaTerminalesInstaladosTipo(bd, (int)tipo);
             if (terminales_tipo.Count == 0)
             {
-                PGMessageBox.Avisar(Properties.Resources.FProgramacionTerminales_NoHayNingpnTerminalInstaladoDeTipoFenbeniaNoSeRealizaraLaSincronizacion, Properties.Resources.ApartadoTeleprogramacion_Sincronizacion);
+                PGMessageBox.Avisar(Properties.Resources.FProgramacionTerminales_NoHayNingunTerminalInstaladoDeTipoFenbeniaNoSeRealizaraLaSincronizacion, Properties.Resources.ApartadoTeleprogramacion_Sincronizacion);
                 return;
             }
 
@@ -1288,7 +1288,7 @@ namespace Modulo_Telefonia
                                     buscador))
                 {
                     if (buscador.ListaTerminalesAActualizar.Count == 0)
-                        PGMessageBox.Avisar(Properties.Resources.FProgramacionTerminales_NoHaSeleccionadoNingpnTerminal,
+                        PGMessageBox.Avisar(Properties.Resources.FProgramacionTerminales_NoHaSeleccionadoNingunTerminal,
                                             Properties.Resources.ApartadoTeleprogramacion_Sincronizacion);
                     else
                     {
@@ -1340,7 +1340,7 @@ namespace Modulo_Telefonia
                         }
 
                         bd.SubmitChanges();
-                        PGMessageBox.Informar(Properties.Resources.SeVaASincronizarrConfigDeTerminales);
+                        PGMessageBox.Informar(Properties.Resources.SeVaASincronizarConfigDeTerminales);
                     }
                 }
                 dialogo.Dispose();
@@ -1650,7 +1650,7 @@ namespace Modulo_Telefonia
                 }
                 else
                 {
-                    PGMessageBox.Avisar(Properties.Resources.FProgramacionTerminales_EnLaListaHayAlgpnTipoDeTeleprogramacionDesconocido,"");
+                    PGMessageBox.Avisar(Properties.Resources.FProgramacionTerminales_EnLaListaHayAlgunTipoDeTeleprogramacionDesconocido,"");
                     continue;
                 }
             }

@@ -391,7 +391,7 @@ namespace Modulo_Telefonia
             var lterminales = _ListaTerminalesAConfigurar;
             if (lterminales.Count == 0)
             {
-                PGMessageBox.Avisar(Properties.Resources.FProgramacionTerminales_NoHaSeleccionadoNingpnTerminal, Properties.Resources.ApartadoTeleprogramacion_ActualizacionFirmwarePerifericos);
+                PGMessageBox.Avisar(Properties.Resources.FProgramacionTerminales_NoHaSeleccionadoNingunTerminal, Properties.Resources.ApartadoTeleprogramacion_ActualizacionFirmwarePerifericos);
                 return;
             }
             var p = new PAComun.ServicioTelefonia.ActualizarFirmware();

@@ -181,7 +181,7 @@ namespace Modulo_Telefonia
             cb.Titulo = string.Format(Properties.Resources.ApartadoTeleprogramacion_SeleccioneTerminalTipo, TipoTerminal.ToString());
             cb.Descripcion = string.Format(Properties.Resources.ApartadoTeleprogramacion_SeleccioneTerminalTipo_Desc, TipoTerminal.ToString());
 
-            cb.CamposBusqueda.Add(PGCampoBusqueda.InsertarDescripcion(new PGCampoBusqueda_Cadena("NSerie", Properties.Resources.ApartadoTeleprogramacion_NSerie, ""), Properties.Resources.BuscadorTerminales_IntroduzcaElNpmeroDeSerieOUnaParteDelTerminal));
+            cb.CamposBusqueda.Add(PGCampoBusqueda.InsertarDescripcion(new PGCampoBusqueda_Cadena("NSerie", Properties.Resources.ApartadoTeleprogramacion_NSerie, ""), Properties.Resources.BuscadorTerminales_IntroduzcaElNumeroDeSerieOUnaParteDelTerminal));
             cb.CamposBusqueda.Add(PGCampoBusqueda.InsertarDescripcion(new PGCampoBusqueda_Cadena("Descripcion", Properties.Resources.ApartadoSistemaAlarmas_Descripcion, ""), Properties.Resources.BuscadorTerminales_IntroduzcaLaDescripcionOUnaParteDelTerminal));
             cb.CamposBusqueda.Add(PGCampoBusqueda.InsertarDescripcion(new PGCampoBusqueda_ComboBox("IDTipoEstadoRecurso", Properties.Resources.ApartadoTeleprogramacion_EstadoTerminal, null, PGCampoBusqueda.TipoOperadorCampoBusqueda.Igual, typeof(BD.REC_TipoEstadoRecurso), "ID", "Nombre"), Properties.Resources.BuscadorTerminales_SeleccioneElEstadoDeLosRecursosQueDeseaMostrar));
 

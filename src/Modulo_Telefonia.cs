@@ -190,7 +190,7 @@ namespace Modulo_Telefonia
                 Buscador.CamposResultado.Add(new PGCampoResultado("Version", Properties.Resources.Modulo_Telefonia_Version));
                 Buscador.CamposResultado.Add(new PGCampoResultado("Tipo",  Properties.Resources.Modulo_Telefonia_Tipo));
 
-                Buscador.CamposResultado.Add(new PGCampoResultado("NumSerie",  Properties.Resources.Modulo_Telefonia_NpmSerie));
+                Buscador.CamposResultado.Add(new PGCampoResultado("NumSerie",  Properties.Resources.Modulo_Telefonia_NumSerie));
                 Buscador.CamposResultado.Add(new PGCampoResultado("Estado",  Properties.Resources.ApartadoTeleprogramacion_Estado));
                 Buscador.CamposResultado.Add(new PGCampoResultado("Observaciones",  Properties.Resources.ApartadoSistemaAlarmas_Observaciones));
 

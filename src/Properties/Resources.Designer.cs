@@ -53,9 +53,9 @@ namespace Modulo_Telefonia.Properties {
             }
         }
         
-        internal static string Acciones_Apartado_CodigoParaLaIdentificaconDeLaPersonaATravesDelTelefono {
+        internal static string Acciones_Apartado_CodigoParaLaIdentificacionDeLaPersonaATravesDelTelefono {
             get {
-                return ResourceManager.GetString("Acciones_Apartado_CodigoParaLaIdentificaconDeLaPersonaATravesDelTelefono", resourceCulture);
+                return ResourceManager.GetString("Acciones_Apartado_CodigoParaLaIdentificacionDeLaPersonaATravesDelTelefono", resourceCulture);
             }
         }
         
@@ -983,9 +983,9 @@ namespace Modulo_Telefonia.Properties {
             }
         }
         
-        internal static string BuscadorTerminales_IntroduzcaElNpmeroDeSerieOUnaParteDelTerminal {
+        internal static string BuscadorTerminales_IntroduzcaElNumeroDeSerieOUnaParteDelTerminal {
             get {
-                return ResourceManager.GetString("BuscadorTerminales_IntroduzcaElNpmeroDeSerieOUnaParteDelTerminal", resourceCulture);
+                return ResourceManager.GetString("BuscadorTerminales_IntroduzcaElNumeroDeSerieOUnaParteDelTerminal", resourceCulture);
             }
         }
         
@@ -1265,9 +1265,9 @@ namespace Modulo_Telefonia.Properties {
             }
         }
         
-        internal static string FProgramacionTerminales_EnLaListaHayAlgpnTipoDeTeleprogramacionDesconocido {
+        internal static string FProgramacionTerminales_EnLaListaHayAlgunTipoDeTeleprogramacionDesconocido {
             get {
-                return ResourceManager.GetString("FProgramacionTerminales_EnLaListaHayAlgpnTipoDeTeleprogramacionDesconocido", resourceCulture);
+                return ResourceManager.GetString("FProgramacionTerminales_EnLaListaHayAlgunTipoDeTeleprogramacionDesconocido", resourceCulture);
             }
         }
         
@@ -1295,33 +1295,33 @@ namespace Modulo_Telefonia.Properties {
             }
         }
         
-        internal static string FProgramacionTerminales_NoHaSeleccionadoNingpnTerminal {
+        internal static string FProgramacionTerminales_NoHaSeleccionadoNingunTerminal {
             get {
-                return ResourceManager.GetString("FProgramacionTerminales_NoHaSeleccionadoNingpnTerminal", resourceCulture);
+                return ResourceManager.GetString("FProgramacionTerminales_NoHaSeleccionadoNingunTerminal", resourceCulture);
             }
         }
         
-        internal static string FProgramacionTerminales_NoHayNingpnTerminalInstaladoDelTipoSeleccionadoNoSeRealizaraLaActualizacionDeDataFlash {
+        internal static string FProgramacionTerminales_NoHayNingunTerminalInstaladoDelTipoSeleccionadoNoSeRealizaraLaActualizacionDeDataFlash {
             get {
-                return ResourceManager.GetString("FProgramacionTerminales_NoHayNingpnTerminalInstaladoDelTipoSeleccionadoNoSeRealizaraLaActualizacionDeDataFlash", resourceCulture);
+                return ResourceManager.GetString("FProgramacionTerminales_NoHayNingunTerminalInstaladoDelTipoSeleccionadoNoSeRealizaraLaActualizacionDeDataFlash", resourceCulture);
             }
         }
         
-        internal static string FProgramacionTerminales_NoHayNingpnTerminalInstaladoDelTipoSeleccionadoNoSeRealizaraNingunaTeleprogramacion {
+        internal static string FProgramacionTerminales_NoHayNingunTerminalInstaladoDelTipoSeleccionadoNoSeRealizaraNingunaTeleprogramacion {
             get {
-                return ResourceManager.GetString("FProgramacionTerminales_NoHayNingpnTerminalInstaladoDelTipoSeleccionadoNoSeRealizaraNingunaTeleprogramacion", resourceCulture);
+                return ResourceManager.GetString("FProgramacionTerminales_NoHayNingunTerminalInstaladoDelTipoSeleccionadoNoSeRealizaraNingunaTeleprogramacion", resourceCulture);
             }
         }
         
-        internal static string FProgramacionTerminales_NoHayNingpnTerminalInstaladoDeTipoFenbeniaNoSeRealizaraLaSincronizacion {
+        internal static string FProgramacionTerminales_NoHayNingunTerminalInstaladoDeTipoFenbeniaNoSeRealizaraLaSincronizacion {
             get {
-                return ResourceManager.GetString("FProgramacionTerminales_NoHayNingpnTerminalInstaladoDeTipoFenbeniaNoSeRealizaraLaSincronizacion", resourceCulture);
+                return ResourceManager.GetString("FProgramacionTerminales_NoHayNingunTerminalInstaladoDeTipoFenbeniaNoSeRealizaraLaSincronizacion", resourceCulture);
             }
         }
         
-        internal static string FProgramacionTerminales_NoHayNingpnTerminalInstaladoYConElTipoDePerifericoSeleccionadoNoSeRealizaraNingunaTeleprogramacion {
+        internal static string FProgramacionTerminales_NoHayNingunTerminalInstaladoYConElTipoDePerifericoSeleccionadoNoSeRealizaraNingunaTeleprogramacion {
             get {
-                return ResourceManager.GetString("FProgramacionTerminales_NoHayNingpnTerminalInstaladoYConElTipoDePerifericoSeleccionadoNoSeRealizaraNingunaTeleprogramacion", resourceCulture);
+                return ResourceManager.GetString("FProgramacionTerminales_NoHayNingunTerminalInstaladoYConElTipoDePerifericoSeleccionadoNoSeRealizaraNingunaTeleprogramacion", resourceCulture);
             }
         }
         
@@ -1485,9 +1485,9 @@ namespace Modulo_Telefonia.Properties {
             }
         }
         
-        internal static string Modulo_Telefonia_NpmSerie {
+        internal static string Modulo_Telefonia_NumSerie {
             get {
-                return ResourceManager.GetString("Modulo_Telefonia_NpmSerie", resourceCulture);
+                return ResourceManager.GetString("Modulo_Telefonia_NumSerie", resourceCulture);
             }
         }
         
@@ -1611,9 +1611,9 @@ namespace Modulo_Telefonia.Properties {
             }
         }
         
-        internal static string SeVaASincronizarrConfigDeTerminales {
+        internal static string SeVaASincronizarConfigDeTerminales {
             get {
-                return ResourceManager.GetString("SeVaASincronizarrConfigDeTerminales", resourceCulture);
+                return ResourceManager.GetString("SeVaASincronizarConfigDeTerminales", resourceCulture);
             }
         }
         
