@@ -136,7 +136,7 @@ namespace Modulo_Telefonia
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.Controls.Add(this.kryptonPanel1);
 			this.Name = "BuscadorTerminales";
-			this.Load += new System.EventHandler(this.FActualizarFirmware_Load);
+			this.Load += new System.EventHandler(this.BuscadorTerminales_Load);
 			((System.ComponentModel.ISupportInitialize)(this.kryptonPanel1)).EndInit();
 			this.kryptonPanel1.ResumeLayout(false);
 			this._PanelTerminales.ResumeLayout(false);

@@ -62,7 +62,7 @@ namespace Modulo_Telefonia
 			}
 		}
 
-		private void FActualizarFirmware_Load(object sender, EventArgs e)
+		private void BuscadorTerminales_Load(object sender, EventArgs e)
 		{
 			_PanelTerminales.Titulo = Properties.Resources.ApartadoTeleprogramacion_ListaTerminalesTelep;
 

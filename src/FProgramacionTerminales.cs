@@ -827,8 +827,8 @@ namespace Modulo_Telefonia
                                             // If the stored peripheral firmware cannot be read
                                             // back, the confirmation is skipped and the new file
                                             // overwrites it without asking.
-                                            FirmwareDispositivoFenbenia _valoresFenbenia = (FirmwareDispositivoFenbenia)PGObjetoSerializableXML.Deserializar(typeof(FirmwareDispositivoFenbenia), fw.Firmware.ToString());
-                                            string versionAntigua = (_valoresFenbenia.Firmware.Version>>8).ToString() + "." + (_valoresFenbenia.Firmware.Version & 0xFF).ToString("D2");
+                                            FirmwareDispositivoFenbenia valoresFenbenia = (FirmwareDispositivoFenbenia)PGObjetoSerializableXML.Deserializar(typeof(FirmwareDispositivoFenbenia), fw.Firmware.ToString());
+                                            string versionAntigua = (valoresFenbenia.Firmware.Version>>8).ToString() + "." + (valoresFenbenia.Firmware.Version & 0xFF).ToString("D2");
                                             if (!PGMessageBox.Preguntar(
                                                 String.Format(Properties.Resources.FProgramacionTerminales_SeVaASustituirLaVersion0DelFirmwarePorLaVersion1DeseaContinuar, versionAntigua, version),
                                                 Properties.Resources.ApartadoTeleprogramacion_ConfiguracionPerifericos))
@@ -841,10 +841,10 @@ namespace Modulo_Telefonia
 
                                     // The peripheral firmware and its updater are stored together
                                     // as one XML document in the Firmware column.
-                                    FirmwareDispositivoFenbenia _valores = new FirmwareDispositivoFenbenia();
-                                    _valores.Firmware = firmware;
-                                    _valores.Updater = updater;
-                                    fw.Firmware = System.Xml.Linq.XElement.Parse(_valores.Serializar());
+                                    FirmwareDispositivoFenbenia valores = new FirmwareDispositivoFenbenia();
+                                    valores.Firmware = firmware;
+                                    valores.Updater = updater;
+                                    fw.Firmware = System.Xml.Linq.XElement.Parse(valores.Serializar());
                                     if (primeraVez)
                                         bd.SAT_FirmwareDispositivos.InsertOnSubmit(fw);
 
@@ -1019,7 +1019,7 @@ namespace Modulo_Telefonia
                                 // Each parameter is saved on its own; a failure marks the import
                                 // as partial, and the user chooses whether to store the parameters
                                 // that did succeed.
-                                GuadarParametroGlobal(bd, (int)tipo_terminal, pc);  
+                                GuardarParametroGlobal(bd, (int)tipo_terminal, pc);  
                             }
                             catch
                             {
@@ -1115,7 +1115,7 @@ namespace Modulo_Telefonia
                             {
                                 continue;   //No guardamos los campos de configuración sin sentido
                             }
-                            GuadarParametroGlobal(bd, tipoTerminal, pc);
+                            GuardarParametroGlobal(bd, tipoTerminal, pc);
                         }
 
                         // The change set is read before SubmitChanges to learn which global
@@ -1171,7 +1171,7 @@ namespace Modulo_Telefonia
             }
         }
 
-        private void GuadarParametroGlobal(BDDataContext bd, int tipoTerminal, Configuracion.ParConfig parConfig)
+        private void GuardarParametroGlobal(BDDataContext bd, int tipoTerminal, Configuracion.ParConfig parConfig)
         {
             // A null value never overwrites or creates a stored global parameter.
             if (parConfig.Valor == null)

@@ -181,7 +181,7 @@ namespace Modulo_Telefonia
 
         /// <summary>
         /// Asks the server for the current state, and the answers come back through
-        /// ProcessarEvento.
+        /// ProcesarEvento.
         /// </summary>
         private void FProgramacionTerminalesIP_Load(object sender, EventArgs e)
         {
@@ -930,23 +930,23 @@ namespace Modulo_Telefonia
                 {
                     if (añadirPar)
                     {
-                        ConfigTipoRecurso.Parametro prueba = new ConfigTipoRecurso.Parametro();
-                        prueba.Tipo = p.PropertyType;
+                        ConfigTipoRecurso.Parametro parametro = new ConfigTipoRecurso.Parametro();
+                        parametro.Tipo = p.PropertyType;
                         if (tagDepPrev != null)
                         {
-                            prueba.Tag = tagDepPrev;
+                            parametro.Tag = tagDepPrev;
                             // Numeric tags are shown zero padded to four digits in front of the
                             // path, so tag 42 under "Red - Puerto" displays as "(0042) Red -
                             // Puerto".
-                            prueba.NombreParametro = String.Format("({0:D4}) {1}", tagDepPrev, nombreDepPrev);
+                            parametro.NombreParametro = String.Format("({0:D4}) {1}", tagDepPrev, nombreDepPrev);
                         }
                         else
                         {
-                            prueba.NombreParametro = nombreDepPrev;
+                            parametro.NombreParametro = nombreDepPrev;
                             // Without a numeric tag the display path itself becomes the Tag, and
                             // EscribirParamEnConfig then matches on that string instead of a
                             // number.
-                            prueba.Tag = nombreDepPrev;
+                            parametro.Tag = nombreDepPrev;
                         }
 
                         GestorClase.ComboAttribute fAtrCombo = (GestorClase.ComboAttribute)PGUtilidades.DarAtributo(p, "Combo");
@@ -957,17 +957,17 @@ namespace Modulo_Telefonia
                             var pi = obj.GetType().GetProperty(fAtrCombo.PropiedadListaValores);
                             if (pi != null)
                             {
-                                prueba.Valores = pi.GetValue(obj, null) as List<PGNucleo.ParCombo>;
-                                ctr.ListaParametros.Add(prueba);
+                                parametro.Valores = pi.GetValue(obj, null) as List<PGNucleo.ParCombo>;
+                                ctr.ListaParametros.Add(parametro);
                             }
                         }
                         else if (p.PropertyType == typeof(bool))
                         {
-                            prueba.Valores = lBool.ToList();
-                            ctr.ListaParametros.Add(prueba);
+                            parametro.Valores = lBool.ToList();
+                            ctr.ListaParametros.Add(parametro);
                         }
                         else
-                            ctr.ListaParametros.Add(prueba);
+                            ctr.ListaParametros.Add(parametro);
                     }
                 }
                 catch
@@ -999,9 +999,9 @@ namespace Modulo_Telefonia
         /// tags, any other param against the "parent - child" display path built the same way as in
         /// LeerParametrosConfiguracionDispositivo.
         /// </summary>
-        bool EscribirParamEnConfig(object tipo, object param, string valor, object tagPrecendente)
+        bool EscribirParamEnConfig(object config, object param, string valor, object tagPrecedente)
         {
-            foreach (var p in tipo.GetType().GetProperties().Where(prop => (!prop.GetGetMethod().IsStatic) && (prop.GetGetMethod().IsPublic)))
+            foreach (var p in config.GetType().GetProperties().Where(prop => (!prop.GetGetMethod().IsStatic) && (prop.GetGetMethod().IsPublic)))
             {
                 var atr = (BrowsableAttribute)PGUtilidades.DarAtributo(p, "Browsable");
                 if (atr != null && !atr.Browsable)
@@ -1017,21 +1017,21 @@ namespace Modulo_Telefonia
                         // listed.
                         if (p.PropertyType.IsClass && !p.PropertyType.FullName.StartsWith("System."))
                         {
-                            if (EscribirParamEnConfig(p.GetValue(tipo, null), param, valor, fAtrParam.Tag))
+                            if (EscribirParamEnConfig(p.GetValue(config, null), param, valor, fAtrParam.Tag))
                                 return true;
                             continue;
                         }
                         if ((int)param != (int)fAtrParam.Tag)
                             continue;
 
-                        SetPropertyValue(tipo, p, valor);
+                        SetPropertyValue(config, p, valor);
                         return true;
                     }
                     else if (PGUtilidades.DarAtributo(p, "Programable") is GestorClase.ProgramableAttribute
                         && p.PropertyType.IsClass && !p.PropertyType.FullName.StartsWith("System."))
                     {
                         // A Programable nested class keeps the tag it is in.
-                        if (EscribirParamEnConfig(p.GetValue(tipo, null), param, valor, tagPrecendente))
+                        if (EscribirParamEnConfig(p.GetValue(config, null), param, valor, tagPrecedente))
                             return true;
                     }
                     else
@@ -1041,12 +1041,12 @@ namespace Modulo_Telefonia
                         if (fAtrBaseParam != null)
                         {
                             int tag = 0;
-                            if (tagPrecendente != null)
-                                tag = (int)tagPrecendente;
+                            if (tagPrecedente != null)
+                                tag = (int)tagPrecedente;
                             tag = tag + (int)fAtrBaseParam.TagBase;
                             if ((int)param == tag)
                             {
-                                SetPropertyValue(tipo, p, valor);
+                                SetPropertyValue(config, p, valor);
                                 return true;
                             }
                             else
@@ -1054,7 +1054,7 @@ namespace Modulo_Telefonia
                                 // A TagBase property that does not match itself may still contain
                                 // the target, so the walk continues into its value using the new
                                 // base.
-                                object obj = p.GetValue(tipo, null);
+                                object obj = p.GetValue(config, null);
                                 if (EscribirParamEnConfig(obj, param, valor, tag))
                                     return true;
                             }
@@ -1062,12 +1062,12 @@ namespace Modulo_Telefonia
                         if (fAtrOffsetParam != null)
                         {
                             int tag = 0;
-                            if (tagPrecendente != null)
-                                tag = (int)tagPrecendente;
+                            if (tagPrecedente != null)
+                                tag = (int)tagPrecedente;
                             tag = tag + (int)fAtrOffsetParam.TagOffset;
                             if ((int)param == tag)
                             {
-                                SetPropertyValue(tipo, p, valor);
+                                SetPropertyValue(config, p, valor);
                                 return true;
                             }
                         }
@@ -1077,9 +1077,9 @@ namespace Modulo_Telefonia
                 {
                     if (PGUtilidades.DarAtributo(p, "Programable") is GestorClase.ProgramableAttribute)
                     {
-                        // On the name path tagPrecendente holds the parent path string, not a
+                        // On the name path tagPrecedente holds the parent path string, not a
                         // number.
-                        string nombreDepPrev = tagPrecendente == null ? "" : tagPrecendente.ToString();
+                        string nombreDepPrev = tagPrecedente == null ? "" : tagPrecedente.ToString();
                         string nombreProp = GetNombrePropiedad(p).Trim();
 
                         if (!String.IsNullOrEmpty(nombreDepPrev))
@@ -1091,7 +1091,7 @@ namespace Modulo_Telefonia
                         {
                             if (p.PropertyType.IsClass && !p.PropertyType.FullName.StartsWith("System."))
                             {
-                                object obj = p.GetValue(tipo, null);
+                                object obj = p.GetValue(config, null);
                                 if (EscribirParamEnConfig(obj, param, valor, nombreDepPrev))
                                     return true;
                                 continue;
@@ -1100,7 +1100,7 @@ namespace Modulo_Telefonia
                             {
                                 if (nombreDepPrev == param.ToString())
                                 {
-                                    SetPropertyValue(tipo, p, valor);
+                                    SetPropertyValue(config, p, valor);
                                     return true;
                                 }
                             }
