@@ -103,7 +103,7 @@ namespace Modulo_Telefonia
 				return;
 			}
 
-			PGConfigBuscadorDataTable configBuscador = new PGConfigBuscadorDataTable(BDDataContext.LINQToDataTable("Terminales", from x in queryTerminales select x));
+			PGConfigBuscadorDataTable configBuscador = new PGConfigBuscadorDataTable(BDDataContext.LINQToDataTable("Terminales", queryTerminales));
 			configBuscador.Titulo = string.Format(Properties.Resources.ApartadoTeleprogramacion_SeleccioneTerminalTipo, TipoTerminalNombre);
 			configBuscador.Descripcion = string.Format(Properties.Resources.ApartadoTeleprogramacion_SeleccioneTerminalTipo_Desc, TipoTerminalNombre);
 

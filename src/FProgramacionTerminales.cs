@@ -964,7 +964,7 @@ namespace Modulo_Telefonia
             {
                 try
                 {
-                    string nombre = Protocolo.Configuracion.NombrePorParametro((object)c, (int)item);
+                    string nombre = Protocolo.Configuracion.NombrePorParametro(c, (int)item);
                     // A parameter whose property carries the PorTerminal attribute is specific to
                     // each terminal and is removed from the global editor; parameters with no
                     // matching property make the lookup throw and are ignored.
@@ -1109,7 +1109,7 @@ namespace Modulo_Telefonia
                         {
                             try
                             {
-                                bool invisible = gc[Protocolo.Configuracion.NombrePorParametro((object) con, pc.IDParametro)].Visible;
+                                bool visible = gc[Protocolo.Configuracion.NombrePorParametro(con, pc.IDParametro)].Visible;
                             }
                             catch
                             {
@@ -1369,9 +1369,9 @@ namespace Modulo_Telefonia
             if (c == null)
                 row.Cells[Col_CIU.Name].Value = Properties.Resources.ApartadoSistemaAlarmas_Desconocido;
             else if (c is Terminal)
-                row.Cells[Col_CIU.Name].Value = ((c as Terminal) as Dispositivo_Telefonico).Telefono;
+                row.Cells[Col_CIU.Name].Value = (c as Terminal).Telefono;
             else if (c is NX0015)
-                row.Cells[Col_CIU.Name].Value = ((c as NX0015) as Dispositivo_IP).IP;
+                row.Cells[Col_CIU.Name].Value = (c as NX0015).IP;
 
 			if (rec == null) row.Cells[Col_NSerie.Name].Value = Properties.Resources.ApartadoSistemaAlarmas_Desconocido;
 			else row.Cells[Col_NSerie.Name].Value = rec.NSerie;
@@ -1412,7 +1412,7 @@ namespace Modulo_Telefonia
             if (c == null)
                 row.Cells[Col_CIU.Name].Value = Properties.Resources.ApartadoSistemaAlarmas_Desconocido;
             else
-                row.Cells[Col_CIU.Name].Value = ((c as PAComun.ConfiguracionRecursosXML.Terminal) as Dispositivo_Telefonico).Telefono;
+                row.Cells[Col_CIU.Name].Value = (c as Terminal).Telefono;
 
 			if(rec == null) row.Cells[Col_NSerie.Name].Value = Properties.Resources.ApartadoSistemaAlarmas_Desconocido;
 			else row.Cells[Col_NSerie.Name].Value = rec.NSerie;
@@ -1442,7 +1442,7 @@ namespace Modulo_Telefonia
             if (c == null)
                 row.Cells[Col_CIU.Name].Value = Properties.Resources.ApartadoSistemaAlarmas_Desconocido;
             else
-                row.Cells[Col_CIU.Name].Value = ((c as PAComun.ConfiguracionRecursosXML.Terminal) as Dispositivo_Telefonico).Telefono;
+                row.Cells[Col_CIU.Name].Value = (c as Terminal).Telefono;
 
 			if (rec == null) row.Cells[Col_NSerie.Name].Value = Properties.Resources.ApartadoSistemaAlarmas_Desconocido;
 			else row.Cells[Col_NSerie.Name].Value = rec.NSerie;
@@ -1472,7 +1472,7 @@ namespace Modulo_Telefonia
             if (c == null)
                 row.Cells[Col_CIU.Name].Value = Properties.Resources.ApartadoSistemaAlarmas_Desconocido;
             else
-                row.Cells[Col_CIU.Name].Value = ((c as PAComun.ConfiguracionRecursosXML.Terminal) as Dispositivo_Telefonico).Telefono;
+                row.Cells[Col_CIU.Name].Value = (c as Terminal).Telefono;
 
 			if (rec == null) row.Cells[Col_NSerie.Name].Value = Properties.Resources.ApartadoSistemaAlarmas_Desconocido;
 			else row.Cells[Col_NSerie.Name].Value = rec.NSerie;
@@ -1495,15 +1495,15 @@ namespace Modulo_Telefonia
         {
             // "Nuevo" is used as select-all-eliminable: selection is cleared and then only rows
             // marked eliminable are selected.
-            foreach (var row in _DGVEstado.Rows)
-                (row as DataGridViewRow).Selected = false;
+            foreach (DataGridViewRow row in _DGVEstado.Rows)
+                row.Selected = false;
 
-            foreach (var row in _DGVEstado.Rows)
+            foreach (DataGridViewRow row in _DGVEstado.Rows)
             {
-                if ((bool)(row as DataGridViewRow).Cells[Col_Eliminable.Name].Value) 
-                    (row as DataGridViewRow).Selected = true;
+                if ((bool)row.Cells[Col_Eliminable.Name].Value) 
+                    row.Selected = true;
                 else 
-                    (row as DataGridViewRow).Selected = false;
+                    row.Selected = false;
 
             }
         }
@@ -1549,7 +1549,7 @@ namespace Modulo_Telefonia
 			}
 			else
 			{
-				celda.Value = estado.ToString();
+				celda.Value = estado;
 			}
 		}
 

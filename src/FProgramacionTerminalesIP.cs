@@ -85,7 +85,7 @@ namespace Modulo_Telefonia
                     }
                 }
 
-                config = new PGConfigBuscadorDataTable(BDDataContext.LINQToDataTable("Dispositivos", lista.Select(x => x)));
+                config = new PGConfigBuscadorDataTable(BDDataContext.LINQToDataTable("Dispositivos", lista));
                 config.Titulo = string.Format(Properties.Resources.SeleccioneLosTerminalesATeleprogramar);
                 config.Descripcion = "";
                 config.CamposBusqueda.Add(new PGCampoBusqueda_Cadena("NSerie", Properties.Resources.ApartadoTeleprogramacion_NSerie, ""));
@@ -142,7 +142,7 @@ namespace Modulo_Telefonia
                     }
                 }
 
-                config = new PGConfigBuscadorDataTable(BDDataContext.LINQToDataTable("Dispositivos", lista.Select(x => x)));
+                config = new PGConfigBuscadorDataTable(BDDataContext.LINQToDataTable("Dispositivos", lista));
                 config.Titulo = string.Format(Properties.Resources.SeleccioneLosTerminalesATeleprogramar);
                 config.Descripcion = "";
                 config.CamposBusqueda.Add(new PGCampoBusqueda_Cadena("NSerie", Properties.Resources.ApartadoTeleprogramacion_NSerie, ""));
@@ -297,7 +297,7 @@ namespace Modulo_Telefonia
             string versionAntigua;
             string versionNueva;
             // The grid allows only one selected row.
-            var firmware = (_DGVFirmware.SelectedRows.Count > 0) ? _DGVFirmware.SelectedRows[0] : null; ;
+            var firmware = (_DGVFirmware.SelectedRows.Count > 0) ? _DGVFirmware.SelectedRows[0] : null;
             if (firmware == null)
                 return;
 
@@ -733,7 +733,7 @@ namespace Modulo_Telefonia
                 {
                     // Progress is reported before the counter is incremented, so the bar goes from
                     // 0 up to (n-1)/n; with 4 devices it shows 0, 25, 50 and 75.
-                    base.ContenedorCliente.ActualizarProgresoAccion(((int)((cont * 100) / lRecursos.Count)), String.Format(Properties.Resources.GenerandoTeleprogramacion0De1, cont, lRecursos.Count));
+                    base.ContenedorCliente.ActualizarProgresoAccion((cont * 100) / lRecursos.Count, String.Format(Properties.Resources.GenerandoTeleprogramacion0De1, cont, lRecursos.Count));
                     cont++;
                     try
                     {
