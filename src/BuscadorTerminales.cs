@@ -23,7 +23,7 @@ namespace Modulo_Telefonia
 		public int TipoTerminal
 		{
 			get { return _TipoTerminal; }
-			// The search and firmware choices below compare this value against 3 and 4.
+			// The firmware column below compares this value with the NX0020 and NX0340 models.
 			set { _TipoTerminal = value; }	  // Es el IDTipoRecurso
 		}
 
@@ -179,10 +179,10 @@ namespace Modulo_Telefonia
             nuevaFila.Cells[this.Col_Descripcion.Name].Value = terminal.Descripcion;
             nuevaFila.Cells[this.Col_NSerie.Name].Value = terminal.NSerie;
             ConfiguracionRecursoXML config = PAComun.ExtensionBD.LeerConfiguracion(terminal);
-            // Resources of type -44 keep their address and firmware in an NX0015 configuration, so
+            // NX0015 resources keep their address and firmware in an NX0015 configuration, so
             // the extension column shows the IP instead of a phone number; the cast throws if the
             // configuration read is of another class.
-            if (terminal.IDTipoRecurso == -44)
+            if (terminal.IDTipoRecurso == (int)PAEnumTiposRecurso.NX0015)
             {
                 nuevaFila.Cells[this.Col_CIU.Name].Value = ((PAComun.ConfiguracionRecursosXML.NX0015)config).IP;
                 nuevaFila.Cells[this.Col_Firmware.Name].Value = ((PAComun.ConfiguracionRecursosXML.NX0015)config).VersionFW;
@@ -192,13 +192,13 @@ namespace Modulo_Telefonia
                 nuevaFila.Cells[this.Col_CIU.Name].Value = ((Terminal)config).Telefono;
 
                 // The firmware cell depends on TipoTerminal, not on the terminal's own
-                // IDTipoRecurso; with 3 or 4 the inner configuration is cast with "as", so a
-                // mismatched type leaves null and reading VersionFW throws.
-                if (TipoTerminal == 3)
+                // IDTipoRecurso; with NX0020 or NX0340 the inner configuration is cast with
+                // "as", so a mismatched type leaves null and reading VersionFW throws.
+                if (TipoTerminal == (int)Terminal.TipoModeloTerminal.NX0020)
                 {
                     nuevaFila.Cells[this.Col_Firmware.Name].Value = (((Terminal)config).ConfiguracionTerminal as ConfiguracionTerminalFenbenia).VersionFW;
                 }
-                else if (TipoTerminal == 4)
+                else if (TipoTerminal == (int)Terminal.TipoModeloTerminal.NX0340)
                 {
                     nuevaFila.Cells[this.Col_Firmware.Name].Value = (((Terminal)config).ConfiguracionTerminal as PAComun.ConfiguracionRecursosXML.ConfiguracionNX0340).VersionFW;
                 }
