@@ -205,15 +205,15 @@ namespace Modulo_Telefonia
             // The data context is created on load. Every rule edited or inserted afterwards is
             // tracked by this one context until Guardar.
             Cargar();
-            bool v = false;
+            bool permisoEliminar = false;
             // The delete buttons are enabled only when the session has delete permission on this
             // section. If the section is not in the session, they stay disabled.
-            var p = ContenedorCliente.Sesion.Apartados.FirstOrDefault(a => a.ID == 9002);
-            if( p != null )
-                v = ContenedorCliente.Sesion.PermisoApartado[p].Eliminar;
+            var apartado = ContenedorCliente.Sesion.Apartados.FirstOrDefault(a => a.ID == 9002);
+            if( apartado != null )
+                permisoEliminar = ContenedorCliente.Sesion.PermisoApartado[apartado].Eliminar;
 
-            _PanelReglasAlarma.BotonEliminarEnabled = v;
-            _PanelReglasCicloVida.BotonEliminarEnabled = v;
+            _PanelReglasAlarma.BotonEliminarEnabled = permisoEliminar;
+            _PanelReglasCicloVida.BotonEliminarEnabled = permisoEliminar;
         }       
 
         #endregion
