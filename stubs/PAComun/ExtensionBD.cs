@@ -82,15 +82,5 @@ namespace PAComun
         {
             e.Configuracion = Escribir(c);
         }
-
-        public static void EliminarDeBD(this SAT_ReglaAlarma e, BDDataContext dc)
-        {
-            dc.SAT_ReglaAlarmas.DeleteOnSubmit(e);
-        }
-
-        public static void EliminarDeBD(this SAT_ReglaCicloVidaAlarma e, BDDataContext dc)
-        {
-            dc.SAT_ReglaCicloVidaAlarmas.DeleteOnSubmit(e);
-        }
     }
 }

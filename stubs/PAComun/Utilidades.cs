@@ -75,7 +75,7 @@ namespace PAComun
         {
             byte[] ret = (byte[])datos.Clone();
             for (int i = 5; i < datos.Length; i++)
-                ret[i] = (byte)(datos[i] ^ (byte)(0xA7 + 31 * i));
+                ret[i] = (byte)(datos[i] ^ (0xA7 + 31 * i));
             return ret;
         }
 

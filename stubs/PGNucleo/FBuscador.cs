@@ -126,8 +126,8 @@ namespace PGNucleo.PGFContenedorCliente
             Controls.Add(descripcion);
             Controls.Add(botones);
 
-            PGConfigBuscadorDataTable dt = config as PGConfigBuscadorDataTable;
-            if (dt != null && dt.BuscarAlIniciar)
+            PGConfigBuscadorDataTable configTabla = config as PGConfigBuscadorDataTable;
+            if (configTabla != null && configTabla.BuscarAlIniciar)
                 Buscar();
         }
 
@@ -265,9 +265,8 @@ namespace PGNucleo.PGFContenedorCliente
             {
                 foreach (PGCampoBusqueda campo in config.CamposBusqueda)
                 {
-                    PGCampoBusqueda c = campo;
-                    Control[] e = _Entradas[c.Campo];
-                    filas = filas.Where(f => Cumple(c, e, f[c.Campo])).ToList();
+                    Control[] e = _Entradas[campo.Campo];
+                    filas = filas.Where(f => Cumple(campo, e, f[campo.Campo])).ToList();
                 }
             }
             if (!string.IsNullOrEmpty(config.CampoOrden))

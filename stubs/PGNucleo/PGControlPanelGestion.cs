@@ -123,12 +123,12 @@ namespace PGNucleo
         // panel's grid has a selected row.
         private void ActualizarBotones()
         {
-            bool fila = _Grid != null && (_Grid.CurrentRow != null || _Grid.SelectedRows.Count > 0);
+            bool haySeleccion = _Grid != null && (_Grid.CurrentRow != null || _Grid.SelectedRows.Count > 0);
             _Nuevo.Enabled = _NuevoEnabled && !_SoloLectura;
-            _Editar.Enabled = (_EditarEnabled || fila) && !_SoloLectura;
+            _Editar.Enabled = (_EditarEnabled || haySeleccion) && !_SoloLectura;
             _Eliminar.Enabled = _EliminarEnabled && !_SoloLectura;
-            _Subir.Enabled = (_SubirEnabled || fila) && !_SoloLectura;
-            _Bajar.Enabled = (_BajarEnabled || fila) && !_SoloLectura;
+            _Subir.Enabled = (_SubirEnabled || haySeleccion) && !_SoloLectura;
+            _Bajar.Enabled = (_BajarEnabled || haySeleccion) && !_SoloLectura;
             _Extra1.Enabled = _Extra1Enabled;
             _Extra2.Enabled = _Extra2Enabled;
         }
