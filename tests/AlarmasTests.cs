@@ -160,8 +160,7 @@ namespace Tests
                 });
                 Pulsar(v, 0, "_PanelReglasAlarma", Nuevo);
                 Assert.Equal(new[] { "Primera", "Segunda", "Tercera" }, Titulos(dgv));
-                PGTextoCompuesto info = (PGTextoCompuesto)dgv.Rows[2].Cells[0].Value;
-                Assert.Contains("Habitacion 101", info.ToString());
+                Assert.Contains("Habitacion 101", dgv.Rows[2].Cells[0].Value.ToString());
                 Assert.Contains("PC3", dgv.Rows[2].Cells[1].Value.ToString());
 
                 // Edit redraws the row; Copy edits a copy as a new rule.
@@ -193,8 +192,7 @@ namespace Tests
                 using (BDDataContext dc = new BDDataContext())
                 {
                     Assert.Equal(new[] { 1, 2, 3 }, dc.SAT_ReglaAlarmas.OrderBy(x => x.Orden).Select(x => x.Orden).ToArray());
-                    SAT_ReglaAlarma tercera = dc.SAT_ReglaAlarmas.Single(x => x.Nombre == "Tercera");
-                    Assert.Equal(2, tercera.IDZona);
+                    Assert.Equal(2, dc.SAT_ReglaAlarmas.Single(x => x.Nombre == "Tercera").IDZona);
                     Assert.Equal("Turno de noche", dc.SAT_ReglaAlarmas.Single(x => x.Nombre == "Primera").Observaciones);
                 }
             }
@@ -444,15 +442,15 @@ namespace Tests
             using (Entorno e = new Entorno())
             {
                 Sembrar(Regla("Noche", 1, new AccionAlarma_EnviarAPCCliente { NombrePC = "PC1" }));
-                Func<string, bool> eliminar = panel =>
+                Func<string, bool> puedeEliminar = panel =>
                 {
                     Form v = Abrir(e);
                     Seleccionar(Entorno.Privado<DataGridView>(v, "_DGVReglasAlarma"), 0);
                     return Entorno.Privado<PGControlPanelGestion>(v, panel).Controls.OfType<FlowLayoutPanel>().First().Controls[Eliminar].Enabled;
                 };
-                Assert.True(eliminar("_PanelReglasAlarma") && eliminar("_PanelReglasCicloVida"));
+                Assert.True(puedeEliminar("_PanelReglasAlarma") && puedeEliminar("_PanelReglasCicloVida"));
                 e.Contenedor.Sesion.PermisoApartado[e.Contenedor.Sesion.Apartados.Single(a => a.ID == 9002)].Eliminar = false;
-                Assert.False(eliminar("_PanelReglasAlarma") || eliminar("_PanelReglasCicloVida"));
+                Assert.False(puedeEliminar("_PanelReglasAlarma") || puedeEliminar("_PanelReglasCicloVida"));
             }
         }
     }

@@ -29,7 +29,7 @@ namespace Tests
     {
         const int Nuevo = 0, Eliminar = 2;
 
-        readonly Entorno _E = new Entorno();
+        readonly Entorno _Entorno = new Entorno();
         readonly Grabador _Servidor = new Grabador();
         readonly string _Carpeta = Path.Combine(Path.GetTempPath(), "progterm" + Guid.NewGuid().ToString("N"));
         List<int> _Ofrecidos;
@@ -37,13 +37,13 @@ namespace Tests
         public ProgramacionTerminalesTests()
         {
             Directory.CreateDirectory(_Carpeta);
-            _E.Contenedor.ServidorEventos = _Servidor;
+            _Entorno.Contenedor.ServidorEventos = _Servidor;
             Sembrar();
         }
 
         public void Dispose()
         {
-            _E.Dispose();
+            _Entorno.Dispose();
             Directory.Delete(_Carpeta, true);
         }
 
@@ -81,8 +81,8 @@ namespace Tests
 
         Form Abrir()
         {
-            _E.Contenedor.MostrarModulo(_E.Modulo);
-            return _E.Contenedor.AbrirApartado(_E.Modulo, 9001);
+            _Entorno.Contenedor.MostrarModulo(_Entorno.Modulo);
+            return _Entorno.Contenedor.AbrirApartado(_Entorno.Modulo, 9001);
         }
 
         static GestorClase Gestor(Form v, string nombre)
@@ -158,7 +158,7 @@ namespace Tests
 
         static byte[] Cifrar(byte[] d)
         {
-            return d.Select((b, i) => i < 5 ? b : (byte)(b ^ (byte)(0xA7 + 31 * i))).ToArray();
+            return d.Select((b, i) => i < 5 ? b : (byte)(b ^ (0xA7 + 31 * i))).ToArray();
         }
 
         // One S-record: type, address of tamDireccion bytes, data, checksum.
@@ -213,7 +213,7 @@ namespace Tests
             }
             _Servidor.EventoRecibido(new ActualizarFirmware { IDTerminales = new List<int> { 3 } }, r => { });
             _Servidor.EventoRecibido(new ActualizarDataFlash { IDTerminales = new List<int> { 2 } }, r => { });
-            _Servidor.EventoRecibido(new ActualizarFirmwarePeriferico { IDTipoPeriferico = 1, IDTerminales = new List<int> { 1 } }, r => { });
+            _Servidor.EventoRecibido(new ActualizarFirmwarePeriferico { IDTipoPeriferico = (int)Periferico.TipoPerifericoTerminalFenbenia.ALPHA, IDTerminales = new List<int> { 1 } }, r => { });
 
             Form v = Abrir();
             Assert.Equal(4, _Servidor.Eventos.Count(x => x.GetType().Name.StartsWith("ConsultarEstado")));
@@ -252,22 +252,22 @@ namespace Tests
             Assert.Equal(new object[] { false, true, true, false, true, true, false, true }, dgv.Rows.Cast<DataGridViewRow>().Select(f => f.Cells["Col_Eliminable"].Value));
             Pulsar(Entorno.Privado<PGControlPanelGestion>(v, "_PanelEstado"), Nuevo);
             Assert.Equal(new[] { 1, 2, 4, 5, 7 }, dgv.SelectedRows.Cast<DataGridViewRow>().Select(f => f.Index).OrderBy(i => i));
-            Func<bool> eliminar = () => Entorno.Privado<PGControlPanelGestion>(v, "_PanelEstado").Controls.OfType<FlowLayoutPanel>().First().Controls[Eliminar].Enabled;
-            Assert.True(eliminar());
+            Func<bool> puedeEliminar = () => Entorno.Privado<PGControlPanelGestion>(v, "_PanelEstado").Controls.OfType<FlowLayoutPanel>().First().Controls[Eliminar].Enabled;
+            Assert.True(puedeEliminar());
 
             // Without delete permission on the section, selecting eliminable rows leaves delete disabled.
-            _E.Contenedor.Sesion.PermisoApartado[_E.Contenedor.Sesion.Apartados.Single(a => a.ID == 9001)].Eliminar = false;
+            _Entorno.Contenedor.Sesion.PermisoApartado[_Entorno.Contenedor.Sesion.Apartados.Single(a => a.ID == 9001)].Eliminar = false;
             v = Abrir();
             ((PGIReceptorEventos)v).ProcesarEvento(r);
             Pulsar(Entorno.Privado<PGControlPanelGestion>(v, "_PanelEstado"), Nuevo);
-            Assert.False(eliminar());
+            Assert.False(puedeEliminar());
         }
 
         [Fact]
         public void ElFirmwareDelTerminalSeCargaYSeEnviaALosTerminalesElegidos()
         {
             Form v = Abrir();
-            _E.Ficheros.Enqueue(Fichero("nx0020.bin", Imagen(Modelo.NX0020, 2, 5, 40, 8)));
+            _Entorno.Ficheros.Enqueue(Fichero("nx0020.bin", Imagen(Modelo.NX0020, 2, 5, 40, 8)));
             Pulsar(v, "_GCFirmware", "CargarFirmware");
             Assert.Contains("2.05", PGMessageBox.Mensajes[0]);
             SAT_Firmware fw;
@@ -279,7 +279,7 @@ namespace Tests
             foreach (var (nombre, menor) in new[] { ("nx0020.fw", 6), ("cifrado.bin", 7) })
             {
                 PGMessageBox.Mensajes.Clear();
-                _E.Ficheros.Enqueue(Fichero(nombre, Cifrar(Imagen(Modelo.NX0020, 2, (byte)menor, 40, 0))));
+                _Entorno.Ficheros.Enqueue(Fichero(nombre, Cifrar(Imagen(Modelo.NX0020, 2, (byte)menor, 40, 0))));
                 Pulsar(v, "_GCFirmware", "CargarFirmware");
                 Assert.StartsWith("Preguntar: ", PGMessageBox.Mensajes[0]);
                 Assert.Contains("2.0" + (menor - 1), PGMessageBox.Mensajes[0]);
@@ -300,9 +300,9 @@ namespace Tests
         public void ElFirmwareSeRechazaSiNoEsDelTipoONoEsValido()
         {
             Form v = Abrir();
-            _E.Ficheros.Enqueue(Fichero("nx0340.bin", Imagen(Modelo.NX0340, 1, 0, 16, 0)));
-            _E.Ficheros.Enqueue(Fichero("roto.bin", Imagen(Modelo.NX0020, 1, 0, 16, 0, false)));
-            _E.Ficheros.Enqueue(Fichero("texto.fw", Encoding.ASCII.GetBytes("no es un firmware")));
+            _Entorno.Ficheros.Enqueue(Fichero("nx0340.bin", Imagen(Modelo.NX0340, 1, 0, 16, 0)));
+            _Entorno.Ficheros.Enqueue(Fichero("roto.bin", Imagen(Modelo.NX0020, 1, 0, 16, 0, false)));
+            _Entorno.Ficheros.Enqueue(Fichero("texto.fw", Encoding.ASCII.GetBytes("no es un firmware")));
             for (int i = 0; i < 3; i++)
                 Pulsar(v, "_GCFirmware", "CargarFirmware");
             Assert.Equal(3, PGMessageBox.Mensajes.Count);
@@ -329,8 +329,8 @@ namespace Tests
         {
             Form v = Abrir();
             Gestor(v, "_GCDataFlash")["IDTipoTerminalDataFlash"].Valor = (int)Modelo.NX0340;
-            _E.Ficheros.Enqueue(Fichero("df.bin", new byte[] { 1, 2, 3 }));
-            _E.Ficheros.Enqueue(Fichero("df2.bin", new byte[] { 4, 5 }));
+            _Entorno.Ficheros.Enqueue(Fichero("df.bin", new byte[] { 1, 2, 3 }));
+            _Entorno.Ficheros.Enqueue(Fichero("df2.bin", new byte[] { 4, 5 }));
             Pulsar(v, "_GCDataFlash", "CargarDataFlash");
             Pulsar(v, "_GCDataFlash", "CargarDataFlash");
             Assert.StartsWith("Preguntar: ", PGMessageBox.Mensajes[1]);
@@ -352,25 +352,25 @@ namespace Tests
             Assert.Contains("DESCONOCIDO", Ultimo());
 
             gc["TipoPeriferico"].Valor = (int)Periferico.TipoPerifericoTerminalFenbenia.ALPHA;
-            _E.Ficheros.Enqueue(S19("alpha.s19", 2, 5));
-            _E.Ficheros.Enqueue(S19("alpha.upd", 1, 0));
+            _Entorno.Ficheros.Enqueue(S19("alpha.s19", 2, 5));
+            _Entorno.Ficheros.Enqueue(S19("alpha.upd", 1, 0));
             Pulsar(v, "_GCPerifericos", "CargarFirmware");
             Assert.Contains("2.05", PGMessageBox.Mensajes[1]);
             FirmwareDispositivoFenbenia f;
             using (BDDataContext bd = new BDDataContext())
-                f = (FirmwareDispositivoFenbenia)PGObjetoSerializableXML.Deserializar(typeof(FirmwareDispositivoFenbenia), bd.SAT_FirmwareDispositivos.Single(x => x.IDTipoDispositivo == 1).Firmware.ToString());
+                f = (FirmwareDispositivoFenbenia)PGObjetoSerializableXML.Deserializar(typeof(FirmwareDispositivoFenbenia), bd.SAT_FirmwareDispositivos.Single(x => x.IDTipoDispositivo == (int)Periferico.TipoPerifericoTerminalFenbenia.ALPHA).Firmware.ToString());
             Assert.Equal(0x0205, f.Firmware.Version);
             Assert.Equal(new uint[] { 0x1000, 0x2000 }, f.Firmware.Bloques.Select(b => b.Direccion));
             Assert.Equal(new byte[] { 1, 2, 3, 4, 5, 6 }, f.Firmware.Bloques[0].Datos);
             Assert.Equal(0x0100, f.Updater.Version);
 
             // A new version asks first; a damaged S19 is refused with its error.
-            _E.Ficheros.Enqueue(S19("alpha2.s19", 2, 7));
-            _E.Ficheros.Enqueue(S19("alpha2.upd", 1, 0));
+            _Entorno.Ficheros.Enqueue(S19("alpha2.s19", 2, 7));
+            _Entorno.Ficheros.Enqueue(S19("alpha2.upd", 1, 0));
             Pulsar(v, "_GCPerifericos", "CargarFirmware");
             Assert.Contains("2.05", PGMessageBox.Mensajes[3]);
             Assert.Contains("2.07", PGMessageBox.Mensajes[3]);
-            _E.Ficheros.Enqueue(Fichero("roto.s19", Encoding.ASCII.GetBytes(S('1', 0x1000, 2, 1, 2).Replace("S1", "S1F"))));
+            _Entorno.Ficheros.Enqueue(Fichero("roto.s19", Encoding.ASCII.GetBytes(S('1', 0x1000, 2, 1, 2).Replace("S1", "S1F"))));
             Pulsar(v, "_GCPerifericos", "CargarFirmware");
             Assert.StartsWith("Error: ", Ultimo());
 
@@ -388,13 +388,13 @@ namespace Tests
             string xcfg = Path.Combine(_Carpeta, "globales.xcfg");
             using (StreamWriter w = new StreamWriter(xcfg))
                 new XmlSerializer(typeof(List<Configuracion.ParConfig>)).Serialize(w, new List<Configuracion.ParConfig> { new Configuracion.ParConfig(300, "90"), new Configuracion.ParConfig(401, "2") });
-            _E.Ficheros.Enqueue(xcfg);
+            _Entorno.Ficheros.Enqueue(xcfg);
             Pulsar(v, "_GCParamsGlobales", "CargarParamsGlobales");
             Assert.StartsWith("Informar: ", Ultimo());
             using (BDDataContext bd = new BDDataContext())
                 Assert.Equal(new[] { "3:300=90", "3:401=2" }, bd.SAT_ParametroGlobals.OrderBy(x => x.IDParametro).Select(x => x.IDTipoTerminal + ":" + x.IDParametro + "=" + x.Valor));
             // A file that is not a parameters file is reported, not loaded.
-            _E.Ficheros.Enqueue(Fichero("roto.xcfg", Encoding.ASCII.GetBytes("no es un fichero de parámetros")));
+            _Entorno.Ficheros.Enqueue(Fichero("roto.xcfg", Encoding.ASCII.GetBytes("no es un fichero de parámetros")));
             Pulsar(v, "_GCParamsGlobales", "CargarParamsGlobales");
             Assert.StartsWith("Avisar: Error cargando el fichero: ", Ultimo());
 
@@ -500,7 +500,7 @@ namespace Tests
             using (BDDataContext bd = new BDDataContext())
             {
                 foreach (int id in new[] { 100, 101, 111, 118, 300, 400 })
-                    bd.SAT_ParametroGlobals.InsertOnSubmit(new SAT_ParametroGlobal { IDTipoTerminal = 3, IDParametro = id, Valor = "1" });
+                    bd.SAT_ParametroGlobals.InsertOnSubmit(new SAT_ParametroGlobal { IDTipoTerminal = (int)Modelo.NX0020, IDParametro = id, Valor = "1" });
                 bd.SubmitChanges();
             }
             ElegirTerminales(1);

@@ -25,7 +25,7 @@ namespace Tests
         readonly string _Carpeta = Path.Combine(Path.GetTempPath(), "TerminalesIPTests_" + Guid.NewGuid().ToString("N"));
         readonly Entorno _Entorno = new Entorno();
         readonly Grabador _Servidor = new Grabador();
-        readonly Form _F;
+        readonly Form _Seccion;
 
         // Each test starts with the data below and the section open in the container, behind the licence.
         public TerminalesIPTests()
@@ -34,7 +34,7 @@ namespace Tests
             Datos();
             _Entorno.Contenedor.ServidorEventos = _Servidor;
             _Entorno.Contenedor.MostrarModulo(_Entorno.Modulo);
-            _F = _Entorno.Contenedor.AbrirApartado(_Entorno.Modulo, 9003);
+            _Seccion = _Entorno.Contenedor.AbrirApartado(_Entorno.Modulo, 9003);
             Application.DoEvents();
         }
 
@@ -45,7 +45,7 @@ namespace Tests
         }
 
         // Device types 5-11, IP terminal types -500 and -516 with the call button -520 under both, and the
-        // "Done when" resources: two terminals of -500 (the first with a call button) and one of -516.
+        // resources: two terminals of -500 (the first with a call button) and one of -516.
         static void Datos()
         {
             using (BDDataContext dc = new BDDataContext())
@@ -81,7 +81,7 @@ namespace Tests
 
         T Control<T>(string nombre)
         {
-            return Campo<T>(_F, nombre);
+            return Campo<T>(_Seccion, nombre);
         }
 
         static T Campo<T>(object o, string nombre)
@@ -170,7 +170,7 @@ namespace Tests
         [Fact]
         public void FirmwarePorTipoDeDispositivoYActualizacionDeLosTerminalesDelTipo()
         {
-            ((PGVentanaCliente)_F).SeleccionarCategoria(((PGVentanaCliente)_F).Categorias[1]);
+            ((PGVentanaCliente)_Seccion).SeleccionarCategoria(((PGVentanaCliente)_Seccion).Categorias[1]);
             DataGridView rejilla = Control<DataGridView>("_DGVFirmware");
             Control panel = Control<Control>("_PanelFirmware");
             Assert.Equal(new[] { "NX0500", "NX0501", "NX0502", "NX0503", "NX0504", "NX0516", "NX0517" }, rejilla.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
@@ -215,7 +215,7 @@ namespace Tests
         [InlineData("update_NX0500.bin", 0, "Avisar: El fichero seleccionado no contiene un firmware válido")]
         public void ElFirmwareSeRechazaSiElNombreNoEsElDelTipoOElContenidoNoEsUnaImagenIP(string nombre, byte tipo, string mensaje)
         {
-            ((PGVentanaCliente)_F).SeleccionarCategoria(((PGVentanaCliente)_F).Categorias[1]);
+            ((PGVentanaCliente)_Seccion).SeleccionarCategoria(((PGVentanaCliente)_Seccion).Categorias[1]);
             SeleccionarFila(Control<DataGridView>("_DGVFirmware"), 0);
             string fichero = Firmware(nombre, tipo, 2, 5);
             if (tipo == 0)
@@ -335,7 +335,7 @@ namespace Tests
         [Fact]
         public void LaListaDeTerminalesMuestraSuEstadoYElMenuEnviaCadaOrden()
         {
-            PGIReceptorEventos receptor = (PGIReceptorEventos)_F;
+            PGIReceptorEventos receptor = (PGIReceptorEventos)_Seccion;
             DataGridView lista = Control<DataGridView>("listaTerminales");
             Func<IEnumerable<string>> filas = () => lista.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Where(c => c.ColumnIndex != 3).Select(c => c.Value)));
             Assert.IsType<ConsultarEstadoTeleprogramacion>(_Servidor.Eventos[0]);
